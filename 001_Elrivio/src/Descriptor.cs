@@ -1,0 +1,121 @@
+using System;
+using System.ComponentModel;
+
+namespace Elrivio
+{
+  public class Descriptor : PropertyDescriptor
+  {
+    private PropertyDescriptor _property;
+    private bool _reset;
+    private object _default;
+    public Descriptor(PropertyDescriptor property)
+      : base(property)
+    {
+      _property = property;
+
+      // Default Attribute
+      foreach (Attribute attribute in base.Attributes)
+      {
+        if (attribute is DefaultValueAttribute)
+        {
+          _reset = true;
+          _default = (attribute as DefaultValueAttribute).Value;
+        }
+      }
+    }
+    public override string Category
+    {
+      get { return Msg.GetValue(typeof(Msg.Config.Category), _property.Category); }
+    }
+    public override string DisplayName
+    {
+      get { return Msg.GetValue(typeof(Msg.Config), _property.DisplayName); }
+    }
+    public override string Description
+    {
+      get
+      {
+        bool admin = false;
+        bool def = false;
+        object defValue = "";
+        bool tc = false;
+        string tcValue = "";
+
+        // Atributes
+        foreach (Attribute attribute in _property.Attributes)
+        {
+          if (attribute is AdminAttribute) admin = true;
+
+          if (attribute is DefaultValueAttribute)
+          {
+            def = true;
+            defValue = (attribute as DefaultValueAttribute).Value;
+          }
+
+          if (attribute is TypeConverterAttribute)
+          {
+            tc = true;
+            tcValue = (attribute as TypeConverterAttribute).ConverterTypeName;
+          }
+        }
+
+        // Description
+        string value = "";
+        if (User.IsAdministrator) value += "(" + _property.Name + ") ";
+        value += Msg.GetValue(typeof(Msg.Config), _property.Name + "Help");
+
+        // Admin Attribute
+        if (admin) value += " " + Msg.Config.Converter.Admin;
+
+        // Default Attribute
+        if (def)
+        {
+          value += " " + Msg.Config.Converter.Default + " ";
+          if (tc)
+          {
+            TypeConverter converter = (TypeConverter)Activator.CreateInstance(Type.GetType(tcValue));
+            value += converter.ConvertTo(defValue, typeof(string));
+          }
+          else value += defValue.ToString();
+        }
+
+        return value;
+      }
+    }
+    public override Type ComponentType
+    {
+      get { return _property.ComponentType; }
+    }
+    public override bool IsReadOnly
+    {
+      get { return false; }
+    }
+    public override Type PropertyType
+    {
+      get { return _property.PropertyType; }
+    }
+
+    public override bool CanResetValue(object component)
+    {
+      if (_reset) return true;
+      else return _property.CanResetValue(((Wrapper)component).Unwrap);
+    }
+    public override object GetValue(object component)
+    {
+      return _property.GetValue(((Wrapper)component).Unwrap);
+    }
+    public override void ResetValue(object component)
+    {
+      if (_reset) SetValue(component, _default);
+      else _property.ResetValue(((Wrapper)component).Unwrap);
+    }
+    public override void SetValue(object component, object value)
+    {
+      _property.SetValue(((Wrapper)component).Unwrap, value);
+    }
+    public override bool ShouldSerializeValue(object component)
+    {
+      return _property.ShouldSerializeValue(((Wrapper)component).Unwrap);
+    }
+  }
+}
