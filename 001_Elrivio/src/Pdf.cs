@@ -50,7 +50,11 @@ namespace Elrivio
       float scale = 3;
       float w = (PageSize.A4.Width - document.LeftMargin - document.RightMargin) * scale;
       float h = (PageSize.A4.Height - document.TopMargin - document.BottomMargin) * scale * (items == null ? 0.9f : 0.5f);
-      var image = Image.GetInstance(graph.GetImage((int)w, (int)h, scale), BaseColor.WHITE);
+      var bitmap = new System.Drawing.Bitmap((int)w, (int)h);
+      using (var g = System.Drawing.Graphics.FromImage(bitmap)) { g.Clear(System.Drawing.Color.White); g.DrawImage(graph.GetImage((int)w, (int)h, scale), 0, 0); }
+      var stream = new MemoryStream();
+      bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+      var image = Image.GetInstance(stream.ToArray());
       image.ScalePercent(100 / scale);
       document.Add(image);
 

@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class ConverterBoolCloseOpen : System.ComponentModel.TypeConverter { }
+}

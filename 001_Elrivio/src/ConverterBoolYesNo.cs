@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class ConverterBoolYesNo : System.ComponentModel.TypeConverter { }
+}

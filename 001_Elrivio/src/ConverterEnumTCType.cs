@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class ConverterEnumTCType : System.ComponentModel.TypeConverter { }
+}

@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class ConverterFormLocation : System.ComponentModel.TypeConverter { }
+}

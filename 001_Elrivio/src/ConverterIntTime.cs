@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class ConverterIntTime : System.ComponentModel.TypeConverter { }
+}

@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class ConverterPID : System.ComponentModel.TypeConverter { }
+}

@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class EditorOpenFile : System.Drawing.Design.UITypeEditor { }
+}

@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class EditorPID : System.Drawing.Design.UITypeEditor { }
+}

@@ -1,0 +1,6 @@
+namespace Elrivio
+{
+    public class FormStatus : FormChild
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class XPropertyGrid : System.Windows.Forms.PropertyGrid { }
+}

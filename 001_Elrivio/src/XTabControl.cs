@@ -1,0 +1,4 @@
+namespace Elrivio
+{
+    public class XTabControl : System.Windows.Forms.TabControl { }
+}
