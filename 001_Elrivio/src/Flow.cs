@@ -386,7 +386,6 @@ namespace Elrivio
                 if (FormFlow.ButtonPressed > 0)
                 {
                     Step(ExtraAddLidsPrompt);
-                    _flowStepCounterCurrent++;
                     SetText();
                 }
                 else
@@ -894,7 +893,7 @@ namespace Elrivio
                 else
                     FormFlow.WantActionOne(Msg.Flow.Button.Cancel, "Buttons.cancel.ico");
 
-            if ((!Config.Instance.WeighingBalanceButton && FormFlow.ButtonPressed > 0))
+            if (FormFlow.ButtonPressed == 1)
             {
                 SetText();
                 Step(WeighingWaitUser);
@@ -929,7 +928,7 @@ namespace Elrivio
                                   (int) ((Balance.Weight - _balanceTare)*1000);
                 SetText(prompt);
                 // Acceptance needs Balance.IsOk plus either a weight inside the limits or, in
-                // balance-button mode, a button press. Stability is required in every case except
+                // balance-button mode, a press of Balance (button 2). Stability is required in every case except
                 // closed-furnace weighing without WeighingFurnaceClosedTare.
                 if (Balance.IsOk
                     &&
@@ -942,7 +941,7 @@ namespace Elrivio
                     Balance.Weight - _balanceTare < Analyse.Result.Procedure.MaximumWeight * 0.001)
                     )
                     ||
-                    (Config.Instance.WeighingBalanceButton && FormFlow.ButtonPressed > 0))
+                    (Config.Instance.WeighingBalanceButton && FormFlow.ButtonPressed == 2))
                     && (
                     (!Config.Instance.WeighingFurnaceClosed && Balance.IsStable)
                     ||
