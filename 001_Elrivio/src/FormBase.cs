@@ -136,15 +136,16 @@ namespace Elrivio
 
       // Close
       rect = new Rectangle(Width - _caption + 1, _grip - 1, _caption - _grip, _caption - _grip);
-      VisualStyleRenderer vsr = new VisualStyleRenderer(VisualStyleElement.Window.CloseButton.Normal);
-      vsr.DrawBackground(e.Graphics, rect);
+      VisualStyleRenderer vsr = VisualStyleRenderer.IsSupported ? new VisualStyleRenderer(VisualStyleElement.Window.CloseButton.Normal) : null;
+      if (vsr != null) vsr.DrawBackground(e.Graphics, rect); else ControlPaint.DrawCaptionButton(e.Graphics, rect, CaptionButton.Close, ButtonState.Flat);
 
       // Minimize
       if (_minimizing)
       {
         rect = new Rectangle(Width - _caption * 2 + _grip, _grip - 1, _caption - _grip, _caption - _grip);
-        vsr.SetParameters(VisualStyleElement.Window.MinButton.Normal);
-        vsr.DrawBackground(e.Graphics, rect);
+        if (vsr == null) ControlPaint.DrawCaptionButton(e.Graphics, rect, CaptionButton.Minimize, ButtonState.Flat);
+        else { vsr.SetParameters(VisualStyleElement.Window.MinButton.Normal);
+        vsr.DrawBackground(e.Graphics, rect); }
       }
 
       // Icon
