@@ -1,5 +1,8 @@
 using System.IO;
 
+// The program's classes are static: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Elrivio.Tests
 {
     /// <summary>
