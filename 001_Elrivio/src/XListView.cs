@@ -58,7 +58,7 @@ namespace Elrivio
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            SetWindowTheme(this.Handle, "explorer", null);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) SetWindowTheme(this.Handle, "explorer", null);
         }
 
         //##Main Section
