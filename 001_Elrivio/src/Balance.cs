@@ -95,7 +95,7 @@ namespace Elrivio
                 _port.Handshake = Handshake.RequestToSend;
                 _port.DiscardInBuffer();
                 _port.DiscardOutBuffer();
-                _port.ReceivedBytesThreshold = 1;
+                try { _port.ReceivedBytesThreshold = 1; } catch (NotImplementedException) { new System.Threading.Thread(ReadLoop) { IsBackground = true }.Start(_port); } // Mono: no DataReceived event
                 _port.ReadTimeout = 1000;
                 _port.WriteTimeout = 1000;
                 _port.DataReceived += DataReceived;
@@ -147,6 +147,15 @@ namespace Elrivio
                     _invoke.BeginInvoke(StatusUpdated);
             }
             else _timeout = true;
+        }
+
+        /// <summary>
+        /// Sous Mono: passe chaque ligne reçue à DataReceived tant que le port est ouvert.
+        /// </summary>
+        private static void ReadLoop(object port)
+        {
+            try { for (var p = (SerialPort)port; p.IsOpen; ) if (p.BytesToRead > 0) DataReceived(p, null); else System.Threading.Thread.Sleep(20); }
+            catch { }
         }
 
         private static void DataReceived(object sender, SerialDataReceivedEventArgs e)
