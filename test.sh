@@ -4,4 +4,7 @@ set -e
 cd "$(dirname "$0")"
 gcc -shared -fPIC -o stubs/preload.so stubs/preload.c -ldl
 export LD_PRELOAD="$PWD/stubs/preload.so" MONO_IOMAP=all
-xvfb-run -a dotnet test tests/Tests.csproj "$@"
+status=0
+xvfb-run -a dotnet test tests/Tests.csproj "$@" || status=$?
+pkill -f "socat pty,raw,echo=0,link=/tmp/elrivio-ptys-" || true   # the tests' pty pairs (tests/StandIn.cs)
+exit $status
