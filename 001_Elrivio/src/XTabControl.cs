@@ -1,4 +1,13 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
 namespace Elrivio
 {
-    public class XTabControl : System.Windows.Forms.TabControl { }
+  /// <summary>
+  /// Tab control of the X* family; FormApplications needs nothing beyond TabControl.
+  /// </summary>
+  [DesignerCategory("Code")]
+  public class XTabControl : TabControl
+  {
+  }
 }
