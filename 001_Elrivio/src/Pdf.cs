@@ -18,9 +18,10 @@ namespace Elrivio
     {
       string file = Path.Combine(App.PathLog, GraphReport);
       var document = new Document(PageSize.A4);
+      FileStream output; // iTextSharp.LGPLv2.Core leaves the stream open on Close
       try
       {
-        PdfWriter.GetInstance(document, new FileStream(file, FileMode.Create));
+        PdfWriter.GetInstance(document, output = new FileStream(file, FileMode.Create));
       }
       catch
       {
@@ -69,6 +70,7 @@ namespace Elrivio
       }
 
       document.Close();
+      output.Dispose();
       Show(file);
     }
 
@@ -76,9 +78,10 @@ namespace Elrivio
     {
       string file = Path.Combine(App.PathLog, GraphReport);
       var document = new Document(PageSize.A4.Rotate());
+      FileStream output; // iTextSharp.LGPLv2.Core leaves the stream open on Close
       try
       {
-        PdfWriter.GetInstance(document, new FileStream(file, FileMode.Create));
+        PdfWriter.GetInstance(document, output = new FileStream(file, FileMode.Create));
       }
       catch
       {
@@ -151,6 +154,7 @@ namespace Elrivio
       document.Add(table);
 
       document.Close();
+      output.Dispose();
       Show(file);
     }
 
