@@ -43,8 +43,7 @@ namespace ElrivioWS
                 l.Add(""); // empty for default when translation not applied (default.lng)
                 for (int i = 0; i < suppported.Length; i++)
                 {
-                    string s = suppported[i].Substring(suppported[i].LastIndexOf('\\') + 1,
-                                                       suppported[i].LastIndexOf('.') - suppported[i].LastIndexOf('\\') - 1);
+                    string s = Path.GetFileNameWithoutExtension(suppported[i]);
                     if (s.ToLower() != "default" && s.ToLower() != "current") l.Add(s);
                 }
                 return (string[])l.ToArray(typeof(string));
