@@ -28,7 +28,8 @@ namespace Elrivio
             pos.Offset(1, 20);
 
             MethodInfo mi = tooltip.GetType().GetMethod("SetTool", BindingFlags.Instance | BindingFlags.NonPublic);
-            mi.Invoke(tooltip, new object[] { control, text, 2, pos });
+            if (mi == null) tooltip.Show(text, control, control.PointToClient(pos));   // Mono has no SetTool
+            else mi.Invoke(tooltip, new object[] { control, text, 2, pos });
         }
         //------------------------------------------------------------------------------------------------------------
         public static string EnumLng(Enum value)
