@@ -72,6 +72,8 @@ namespace Elrivio
 
       // A null or empty listing returns early and leaves the current rows as they are.
       if (results == null || results.Length == 0) return;
+      // NTFS lists the names sorted (oldest first), other file systems (Mono) in no order.
+      Array.Sort(results, StringComparer.OrdinalIgnoreCase);
 
       xListViewResults.BeginUpdate();
 
