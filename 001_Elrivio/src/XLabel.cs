@@ -28,6 +28,7 @@ namespace Elrivio
         public XLabel()
         {
             AutoSize = true;
+            if (Type.GetType("Mono.Runtime") != null) UseCompatibleTextRendering = true;    // Mono's TextRenderer sizes a label lower than the line it draws, and then draws nothing
             _color = base.ForeColor;
             _tip.UseAnimation = false;
             _tip.UseFading = false;
