@@ -117,7 +117,7 @@ if(_errorTcfMax==12)if(!App.IsIDE)FormAlarm.Alarm(Msg.Heater.ErrorTcfMax);
 pwm=0;error=true;
 }}else	_errorTcfMax=0;
 if(ElrivioCom.Version!="2.1"){
-if(ElrivioCom.TCouple>1080&&_errorTccMax<10){
+if(ElrivioCom.TCoupleCoil>1080&&_errorTccMax<10){
 // если ПИД-регулятор не остановил печь
 if(_errorOverheat++>12){
 if(_errorOverheat==14)if(!App.IsIDE)FormAlarm.Alarm(Msg.Heater.ErrorOverheat);
