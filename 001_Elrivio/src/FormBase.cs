@@ -16,6 +16,15 @@ namespace Elrivio
     private const int WM_NCLBUTTONDOWN = 161;
     private const int WM_NCLBUTTONUP = 162;
     private const int WM_NCLBUTTONDBLCLK = 163;
+    private const int WM_MOUSEMOVE = 512;
+    private const int WM_LBUTTONDOWN = 513;
+    private const int WM_LBUTTONUP = 514;
+
+    // Mono's X11 driver gives a borderless form no non-client area: a press on the drawn caption or border comes as
+    // WM_LBUTTONDOWN and WM_NCHITTEST is never asked, so there the form asks itself and moves or sizes by hand.
+    private static readonly bool _x11 = Environment.OSVersion.Platform != PlatformID.Win32NT;
+    private Rectangle _bounds;
+    private bool _drag;
 
     protected const int WM_ACTIVATE = 6;
     protected const int WA_ACTIVE = 1;
@@ -287,6 +296,33 @@ namespace Elrivio
           if (_ht == HTCLOSE) Close();
           if (_ht == HTMINBUTTON) WindowState = FormWindowState.Minimized;
           break;
+
+        // Mono (X11): press, drag and release on the caption and border
+        case WM_LBUTTONDOWN:
+          if (!_x11) break;
+          Message hit = Message.Create(m.HWnd, WM_NCHITTEST, IntPtr.Zero, (IntPtr)((MousePosition.Y << 16) | (MousePosition.X & 0xFFFF)));
+          WndProc(ref hit);
+          if ((int)hit.Result <= HTCLIENT) break;
+          _bounds = Bounds;
+          _drag = Capture = (int)hit.Result == HTCAPTION || (int)hit.Result >= HTLEFT && (int)hit.Result <= HTBOTTOMRIGHT;
+          m = Message.Create(m.HWnd, WM_NCLBUTTONDOWN, hit.Result, m.LParam);
+          goto case WM_NCLBUTTONDOWN;
+        case WM_MOUSEMOVE:
+          if (!_drag) break;
+          Rectangle b = _bounds;
+          int dx = MousePosition.X - b.X - _point.X, dy = MousePosition.Y - b.Y - _point.Y;
+          if (_ht == HTCAPTION) b.Offset(dx, dy);
+          if (_ht == HTLEFT || _ht == HTTOPLEFT || _ht == HTBOTTOMLEFT) { b.X += dx; b.Width -= dx; }
+          if (_ht == HTRIGHT || _ht == HTTOPRIGHT || _ht == HTBOTTOMRIGHT) b.Width += dx;
+          if (_ht == HTTOP || _ht == HTTOPLEFT || _ht == HTTOPRIGHT) { b.Y += dy; b.Height -= dy; }
+          if (_ht == HTBOTTOM || _ht == HTBOTTOMLEFT || _ht == HTBOTTOMRIGHT) b.Height += dy;
+          Bounds = b;
+          return;
+        case WM_LBUTTONUP:
+          if (!_drag) break;
+          _drag = Capture = false;
+          OnResizeEnd(EventArgs.Empty);
+          return;
 
         // DoubleClick
         case WM_NCLBUTTONDBLCLK:
