@@ -196,7 +196,14 @@ namespace Elrivio
   {
     public static void Subscribe(Form form)
     {
-      form.HelpRequested += new HelpEventHandler(Form_HelpRequested);
+      // Mono raises HelpRequested on the focused control only, not on its form: there the form takes F1 first.
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        form.HelpRequested += new HelpEventHandler(Form_HelpRequested);
+      else
+      {
+        form.KeyPreview = true;
+        form.KeyDown += new KeyEventHandler(Form_KeyDown);
+      }
     }
 
     public static void Display()
@@ -210,6 +217,13 @@ namespace Elrivio
 
     static void Form_HelpRequested(object sender, HelpEventArgs hlpevent)
     {
+      Display();
+    }
+
+    static void Form_KeyDown(object sender, KeyEventArgs e)
+    {
+      if (e.KeyCode != Keys.F1) return;
+      e.Handled = true;
       Display();
     }
   }
