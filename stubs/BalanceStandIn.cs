@@ -3,12 +3,16 @@
 // "g" only when the reading is stable); ESC T tares, ESC K..N set its stability filter, and ESC W runs the external
 // calibration dialogue that Balance.cs parses ("Cal.Ext.", the 50.0000 prompt, the progress, "Cal.end").
 // Its load follows ControllerStandIn: nothing while the carousel is up; with it down, the crucible at Position, its
-// sample, and its lid while the lids are down. Every position holds a crucible and a lid.
+// sample, and its lid while that rests on it: a lid hangs in the furnace cover, so it rests on its crucible only when
+// lowered in the closed furnace. Every position holds a crucible and a lid.
 // It also plays the operator's hand: after a tare with an empty crucible on the pan (not the reference at 20), the
 // sample is poured in steps (0.3 g, then 0.1 g up to 1 g, then 0.5 g), each held 4 s, until the carousel lifts the
 // crucible, so Flow's WeighingSampleWeight takes the first stable reading within the application's weights. Samples
 // lose mass with the furnace temperature (moisture from 50 to 100 °C, volatiles from 200 to 900 °C) so stages can end,
-// and once the furnace is back below 40 °C the hand empties the crucibles whose samples have lost mass.
+// and once the furnace is back below 40 °C the hand takes away the crucibles whose samples have lost mass (they are
+// empty ones again) and any lids laid by hand. On an instrument without the lid mechanism (ControllerStandIn.NoLids)
+// the hand lays a lid on every crucible, or takes them all off, each time Flow opens the furnace with the lids output
+// on (ExtraAddLidsPrompt, ExtraRemoveLidsPrompt).
 using System;
 using System.Globalization;
 using System.IO;
@@ -30,9 +34,12 @@ namespace Stubs
         static double _tare, _ref, _stableSeconds = 1;
         static DateTime _changed, _last = DateTime.Now, _pourNext;
         static int _pouring, _calibrationLine = Calibration.Length;
+        static bool _asked;
 
         /// <summary>Grams laid on the pan by hand besides the crucible (a check weight; tests use it).</summary>
         public static double Hand;
+        /// <summary>Lids laid by hand on the crucibles (instrument without the lid mechanism).</summary>
+        public static bool HandLids;
 
         static BalanceStandIn()
         {
@@ -40,6 +47,19 @@ namespace Stubs
             {
                 _crucible[p] = 15 + p * 37 % 20 * 0.1234;
                 _lid[p] = 8 + p * 13 % 20 * 0.0567;
+            }
+        }
+
+        /// <summary>
+        /// The hand puts grams of sample into the crucible at position (0 empties it), as when a carousel comes weighed
+        /// from a weighing station; returns the empty crucible's mass (grams).
+        /// </summary>
+        public static double Fill(int position, double grams)
+        {
+            lock (_lock)
+            {
+                _sample[position] = _poured[position] = grams;
+                return _crucible[position];
             }
         }
 
@@ -137,9 +157,17 @@ namespace Stubs
             {
                 double target = _poured[i] * remain;
                 if (_sample[i] > target) _sample[i] = target + (_sample[i] - target) * Math.Exp(-dt / Tau);
-                if (t < 40 && _sample[i] < _poured[i]) _sample[i] = _poured[i] = 0;
+                if (t < 40 && _sample[i] < _poured[i])
+                {
+                    _sample[i] = _poured[i] = 0;
+                    HandLids = false;
+                }
             }
-            bool down = ControllerStandIn.CarouselDown;
+            bool asked = ControllerStandIn.NoLids && ControllerStandIn.FurnaceOpened && !ControllerStandIn.LidsDown;
+            if (asked && !_asked) HandLids = !HandLids;
+            _asked = asked;
+            bool down = ControllerStandIn.CarouselDown, lidOn = HandLids
+                || !ControllerStandIn.NoLids && ControllerStandIn.LidsDown && ControllerStandIn.FurnaceClosed;
             int p = ControllerStandIn.Position;
             if (_pouring != 0 && (!down || p != _pouring)) _pouring = 0;
             if (_pouring != 0 && now >= _pourNext && _poured[p] < 10)
@@ -148,7 +176,7 @@ namespace Stubs
                 _pourNext = now.AddSeconds(4);
             }
             double gross = Hand;
-            if (down && p >= 1 && p <= 20) gross += _crucible[p] + _sample[p] + (ControllerStandIn.LidsDown ? _lid[p] : 0);
+            if (down && p >= 1 && p <= 20) gross += _crucible[p] + _sample[p] + (lidOn ? _lid[p] : 0);
             if (Math.Abs(gross - _ref) > 0.0005)
             {
                 _ref = gross;

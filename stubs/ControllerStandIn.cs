@@ -12,8 +12,17 @@ namespace Stubs
     {
         /// <summary>Carousel lowered (crucibles on the balance at Position).</summary>
         public static bool CarouselDown;
-        /// <summary>Lids lowered onto the crucibles.</summary>
+        /// <summary>Lids lowered (lids output off); they rest on the crucibles only in the closed furnace.</summary>
         public static bool LidsDown;
+        /// <summary>Furnace cover fully closed / fully open.</summary>
+        public static bool FurnaceClosed, FurnaceOpened;
+        /// <summary>
+        /// An instrument without the lid mechanism (Config.DeviceNoLids), set by ELRIVIO_NO_LIDS=1 in the environment: the
+        /// lids output lifts no lids, and the operator lays lids by hand (BalanceStandIn.HandLids).
+        /// </summary>
+        public static bool NoLids = Environment.GetEnvironmentVariable("ELRIVIO_NO_LIDS") == "1";
+        /// <summary>Pace of the carousel, lids, cover and motor (tests run them faster).</summary>
+        public static double Speed = 1;
         /// <summary>Carousel position 1..20, 0 unknown.</summary>
         public static int Position;
         /// <summary>Furnace temperature, °C.</summary>
@@ -125,17 +134,18 @@ namespace Stubs
         /// </summary>
         static void Move(double dt)
         {
-            _carousel = Toward(_carousel, Out(3) ? 1 : 0, dt);
-            _lids = Toward(_lids, Out(4) ? 1 : 0, dt);
+            double mt = dt * Speed;
+            _carousel = Toward(_carousel, Out(3) ? 1 : 0, mt);
+            _lids = Toward(_lids, Out(4) ? 1 : 0, mt);
             // The cover lifts with cover and cushioning on (a cushioning pulse lifts it a little), and drops with cover off.
-            if (Out(1) && (Out(2) || _pulse > 0)) _cover = Toward(_cover, 1, dt / 3);
-            else if (!Out(1)) _cover = Toward(_cover, 0, dt / 3);
-            _pulse = Math.Max(0, _pulse - dt);
+            if (Out(1) && (Out(2) || _pulse > 0)) _cover = Toward(_cover, 1, mt / 3);
+            else if (!Out(1)) _cover = Toward(_cover, 0, mt / 3);
+            _pulse = Math.Max(0, _pulse - mt);
 
             // The motor turns one way; from an unknown position it finds the home sensor first.
             if (_busy)
             {
-                double step = StepsPerSecond * dt;
+                double step = StepsPerSecond * mt;
                 if (!_homed)
                 {
                     if (_steps + step >= StepsPerTurn) { _homed = true; step = _steps + step - StepsPerTurn; _steps = 0; }
@@ -160,6 +170,8 @@ namespace Stubs
 
             CarouselDown = _carousel >= 1;
             LidsDown = _lids <= 0;
+            FurnaceClosed = _cover <= 0;
+            FurnaceOpened = _cover >= 1;
         }
 
         static double Toward(double value, double target, double dt)
