@@ -32,6 +32,7 @@ namespace Elrivio.Tests
             Analyse.SaveResult();
 
             var back = Crucible.InPosition(Result.Deserialize(result.DateTime.ToString("yyMMddHHmmss")).Crucibles, 3);
+            File.Delete(Result.FullPath(result.DateTime.ToString("yyMMddHHmmss")));   // no stages: not a result the browser lists
             Assert.Equal(new object[] { "S-3", 2, 20.5, 5.25 }, new object[] { back.Id, back.Group, back.WeightCrucible, back.WeightLid });
             Assert.Equal(c.Weights, back.Weights);
             Assert.Equal(c.PointWeight, back.PointWeight);
