@@ -9,19 +9,22 @@ namespace Elrivio
 	/// </summary>
 	public class ConverterBoolYesNo : BooleanConverter
 	{
+		protected virtual string TrueText { get { return Msg.Config.Converter.Yes; } }
+		protected virtual string FalseText { get { return Msg.Config.Converter.No; } }
+
 		public override Object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, Object value)
 		{
 			if (value is string)
 			{
-				if ((string)value == Msg.Config.Converter.Yes) return true;
-				if ((string)value == Msg.Config.Converter.No) return false;
+				if ((string)value == TrueText) return true;
+				if ((string)value == FalseText) return false;
 			}
 			return base.ConvertFrom(context, culture, value);
 		}
 		public override Object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, Object value, Type destinationType)
 		{
 			if (destinationType == typeof(string) && value is bool)
-				return (bool)value ? Msg.Config.Converter.Yes : Msg.Config.Converter.No;
+				return (bool)value ? TrueText : FalseText;
 			return base.ConvertTo(context, culture, value, destinationType);
 		}
 	}

@@ -25,49 +25,7 @@ namespace Elrivio
 		}
 		void Balance_StatusUpdated()
 		{
-			xLabelBalance.Tooltip = Balance.Text;
-			switch( Balance.GetStatus )
-			{
-				case Balance.Status.Unknown:
-					xLabelBalance.Text = Msg.FormBalance.Offline;
-					xLabelBalance.ForeColor = Color.Red;
-					break;
-				case Balance.Status.Blank:
-					xLabelBalance.Text = "";
-					break;
-				case Balance.Status.Unstable:
-					xLabelBalance.Text = App.Str4( Balance.Weight );
-					xLabelBalance.ForeColor = SystemColors.ControlText;
-					break;
-				case Balance.Status.Stable:
-					xLabelBalance.Text = App.Str4( Balance.Weight );
-					xLabelBalance.ForeColor = Color.Green;
-					break;
-				case Balance.Status.NotReady:
-					xLabelBalance.Text = Msg.FormBalance.NotReady;
-					xLabelBalance.ForeColor = Color.Gray;
-					break;
-				case Balance.Status.Error:
-					xLabelBalance.Text = Msg.FormBalance.Error;
-					xLabelBalance.ForeColor = Color.Red;
-					break;
-				case Balance.Status.CalibrateStart:
-					xLabelBalance.Text = Msg.FormBalance.CalibrateStart;
-					xLabelBalance.ForeColor = SystemColors.ControlText;
-					break;
-				case Balance.Status.CalibratePrompt:
-					xLabelBalance.Text = Msg.FormBalance.CalibratePrompt;
-					xLabelBalance.ForeColor = SystemColors.ControlText;
-					break;
-				case Balance.Status.CalibrateProgress:
-					xLabelBalance.Text = Msg.FormBalance.CalibrateProgress;
-					xLabelBalance.ForeColor = SystemColors.ControlText;
-					break;
-				case Balance.Status.CalibrateEnd:
-					xLabelBalance.Text = Msg.FormBalance.CalibrateEnd;
-					xLabelBalance.ForeColor = SystemColors.ControlText;
-					break;
-			}
+			ShowBalance( xLabelBalance );
 			if( enableLoggingToolStripMenuItem.Checked )
 			{
 				listBoxLog.Items.Add( Balance.Text + ( User.IsDebugger ? "    {0:0.####}".F( Balance.GetAverageWeight ) : "" ) );
@@ -75,6 +33,55 @@ namespace Elrivio
 					listBoxLog.Items.RemoveAt( 0 );
 				if( autoscrollToolStripMenuItem.Checked )
 					listBoxLog.SelectedIndex = listBoxLog.Items.Count - 1;
+			}
+		}
+		/// <summary>
+		/// Shows the balance reading and status in a label (also used by FormStatus).
+		/// </summary>
+		internal static void ShowBalance( XLabel label )
+		{
+			label.Tooltip = Balance.Text;
+			switch( Balance.GetStatus )
+			{
+				case Balance.Status.Unknown:
+					label.Text = Msg.FormBalance.Offline;
+					label.ForeColor = Color.Red;
+					break;
+				case Balance.Status.Blank:
+					label.Text = "";
+					break;
+				case Balance.Status.Unstable:
+					label.Text = App.Str4( Balance.Weight );
+					label.ForeColor = SystemColors.ControlText;
+					break;
+				case Balance.Status.Stable:
+					label.Text = App.Str4( Balance.Weight );
+					label.ForeColor = Color.Green;
+					break;
+				case Balance.Status.NotReady:
+					label.Text = Msg.FormBalance.NotReady;
+					label.ForeColor = Color.Gray;
+					break;
+				case Balance.Status.Error:
+					label.Text = Msg.FormBalance.Error;
+					label.ForeColor = Color.Red;
+					break;
+				case Balance.Status.CalibrateStart:
+					label.Text = Msg.FormBalance.CalibrateStart;
+					label.ForeColor = SystemColors.ControlText;
+					break;
+				case Balance.Status.CalibratePrompt:
+					label.Text = Msg.FormBalance.CalibratePrompt;
+					label.ForeColor = SystemColors.ControlText;
+					break;
+				case Balance.Status.CalibrateProgress:
+					label.Text = Msg.FormBalance.CalibrateProgress;
+					label.ForeColor = SystemColors.ControlText;
+					break;
+				case Balance.Status.CalibrateEnd:
+					label.Text = Msg.FormBalance.CalibrateEnd;
+					label.ForeColor = SystemColors.ControlText;
+					break;
 			}
 		}
 		private void enableLoggingToolStripMenuItem_Click( object sender, EventArgs e )

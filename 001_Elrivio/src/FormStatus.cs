@@ -26,45 +26,7 @@ namespace Elrivio
             xLabelControllerValue.Text = ElrivioCom.Offline ? Msg.FormBalance.Offline : ElrivioCom.Version;
             xLabelControllerValue.ForeColor = ElrivioCom.Offline ? Color.Red : Color.Green;
 
-            xLabelBalanceValue.Tooltip = Balance.Text;
-            xLabelBalanceValue.ForeColor = SystemColors.ControlText;
-            switch (Balance.GetStatus)
-            {
-                case Balance.Status.Unknown:
-                    xLabelBalanceValue.Text = Msg.FormBalance.Offline;
-                    xLabelBalanceValue.ForeColor = Color.Red;
-                    break;
-                case Balance.Status.Blank:
-                    xLabelBalanceValue.Text = "";
-                    break;
-                case Balance.Status.Unstable:
-                    xLabelBalanceValue.Text = App.Str4(Balance.Weight);
-                    break;
-                case Balance.Status.Stable:
-                    xLabelBalanceValue.Text = App.Str4(Balance.Weight);
-                    xLabelBalanceValue.ForeColor = Color.Green;
-                    break;
-                case Balance.Status.NotReady:
-                    xLabelBalanceValue.Text = Msg.FormBalance.NotReady;
-                    xLabelBalanceValue.ForeColor = Color.Gray;
-                    break;
-                case Balance.Status.Error:
-                    xLabelBalanceValue.Text = Msg.FormBalance.Error;
-                    xLabelBalanceValue.ForeColor = Color.Red;
-                    break;
-                case Balance.Status.CalibrateStart:
-                    xLabelBalanceValue.Text = Msg.FormBalance.CalibrateStart;
-                    break;
-                case Balance.Status.CalibratePrompt:
-                    xLabelBalanceValue.Text = Msg.FormBalance.CalibratePrompt;
-                    break;
-                case Balance.Status.CalibrateProgress:
-                    xLabelBalanceValue.Text = Msg.FormBalance.CalibrateProgress;
-                    break;
-                case Balance.Status.CalibrateEnd:
-                    xLabelBalanceValue.Text = Msg.FormBalance.CalibrateEnd;
-                    break;
-            }
+            FormBalance.ShowBalance(xLabelBalanceValue);
 
             xLabelTemperatureValue.Text = "{0:0.0}{1}".F(Heater.AverageTemperature, Msg.Units.Degree);
             xLabelTemperatureValue.ForeColor = Heater.AverageTemperature > 1100 ? Color.Red :
