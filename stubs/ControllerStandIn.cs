@@ -197,7 +197,10 @@ namespace Stubs
             data[index] = (byte)(value >> 24); data[index + 1] = (byte)(value >> 16); data[index + 2] = (byte)(value >> 8); data[index + 3] = (byte)value;
         }
 
-        static ushort Crc(byte[] data, int length)
+        /// <summary>
+        /// Modbus CRC-16 (preset 0xFFFF, reflected polynomial 0xA001) of the first length bytes; the Zelio stand-in uses it too.
+        /// </summary>
+        internal static ushort Crc(byte[] data, int length)
         {
             ushort crc = 0xFFFF;
             for (int i = 0; i < length; i++)

@@ -32,7 +32,7 @@ namespace Stubs
                     for (int i = 0; i < n; i++) frame.Add(buffer[i]);
                     // Every request is 8 bytes; bytes that start no frame with a right CRC are dropped one by one.
                     while (frame.Count >= 8)
-                        if (Crc(frame, 6) == frame[6] + (frame[7] << 8))
+                        if (ControllerStandIn.Crc(frame.ToArray(), 6) == frame[6] + (frame[7] << 8))
                         {
                             byte[] answer = Answer(frame.GetRange(0, 8));
                             frame.RemoveRange(0, 8);
@@ -74,24 +74,10 @@ namespace Stubs
                 answer[1] |= 0x80;
                 answer.Add((byte)(request[1] == 0x04 || request[1] == 0x06 ? 2 : 1)); // illegal data address / function
             }
-            int crc = Crc(answer, answer.Count);
+            int crc = ControllerStandIn.Crc(answer.ToArray(), answer.Count);
             answer.Add((byte)crc);
             answer.Add((byte)(crc >> 8));
             return answer.ToArray();
-        }
-
-        /// <summary>
-        /// Modbus CRC-16 (preset 0xFFFF, reflected polynomial 0xA001) of the first length bytes.
-        /// </summary>
-        static int Crc(List<byte> data, int length)
-        {
-            int crc = 0xFFFF;
-            for (int i = 0; i < length; i++)
-            {
-                crc ^= data[i];
-                for (int j = 0; j < 8; j++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1;
-            }
-            return crc;
         }
     }
 }

@@ -475,7 +475,7 @@ namespace Elrivio
             Read(reply, length);
             OnLog(false, reply);
             if (reply[0] != Address || reply[1] != request[1]) throw new Exception("Wrong answer");
-            if (Crc(reply, length - 2) != reply[length - 2] + (reply[length - 1] << 8)) throw new Exception("CRC error");
+            if (Zelio.Crc(reply, length - 2) != reply[length - 2] + (reply[length - 1] << 8)) throw new Exception("CRC error");
             return reply;
         }
 
@@ -501,7 +501,7 @@ namespace Elrivio
             frame[0] = Address;
             frame[1] = function;
             data.CopyTo(frame, 2);
-            ushort crc = Crc(frame, frame.Length - 2);
+            ushort crc = Zelio.Crc(frame, frame.Length - 2);
             frame[frame.Length - 2] = (byte)crc;
             frame[frame.Length - 1] = (byte)(crc >> 8);
             return frame;
@@ -510,20 +510,6 @@ namespace Elrivio
         static int Int32(byte[] data, int index)
         {
             return (data[index] << 24) + (data[index + 1] << 16) + (data[index + 2] << 8) + data[index + 3];
-        }
-
-        /// <summary>
-        /// Modbus CRC-16.
-        /// </summary>
-        static ushort Crc(byte[] data, int length)
-        {
-            ushort crc = 0xFFFF;
-            for (int i = 0; i < length; i++)
-            {
-                crc ^= data[i];
-                for (int j = 0; j < 8; j++) crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
-            }
-            return crc;
         }
     }
 }

@@ -309,7 +309,7 @@ namespace Elrivio
     /// <param name="data">A bytes to be used for CRC calculation.</param>
     /// <param name="length">Ammount of bytes.</param>
     /// <returns>CRC value.</returns>
-    private UInt16 Crc(byte[] data, int length)
+    internal static UInt16 Crc(byte[] data, int length)
     {
       // Modbus CRC-16 starts from 0xFFFF and uses the reflected polynomial 0xA001, taking the low
       // bit first.
