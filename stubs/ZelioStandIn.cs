@@ -1,7 +1,8 @@
 // Stand-in for the Zelio temperature controller: a Modbus RTU slave (address 1) as Zelio.cs talks to it. Function 0x04
 // reads input registers 0 = temperature and 1 = setpoint (tenths of °C, signed); function 0x06 writes the setpoint to
-// register 2 and echoes the request; anything else gets a Modbus exception answer. The temperature moves toward the
-// setpoint (not below the room's 25 °C) at most 2 °C/s.
+// register 2 or the ramp (tenths of °C/min, 0 = none) to register 3 and echoes the request; anything else gets a Modbus
+// exception answer. The temperature moves toward the setpoint (not below the room's 25 °C) at the ramp when one is
+// set, else at most 2 °C/s.
 // No Modbus package is served here (NModbus and NModbus4 were tried), so this small slave is written out.
 using System;
 using System.Collections.Generic;
@@ -12,7 +13,7 @@ namespace Stubs
 {
     public static class ZelioStandIn
     {
-        static double _temperature = 25, _setpoint;
+        static double _temperature = 25, _setpoint, _ramp;
         static DateTime _last = DateTime.Now;
 
         /// <summary>
@@ -50,8 +51,9 @@ namespace Stubs
             int address = (request[2] << 8) + request[3], value = (request[4] << 8) + request[5];
             double dt = (DateTime.Now - _last).TotalSeconds;
             _last = DateTime.Now;
-            double step = (Math.Max(_setpoint, 25) - _temperature) * (1 - Math.Exp(-dt / 10));
-            _temperature += Math.Max(-2 * dt, Math.Min(2 * dt, step));
+            double step = (Math.Max(_setpoint, 25) - _temperature) * (_ramp > 0 ? 1 : 1 - Math.Exp(-dt / 10));
+            double max = (_ramp > 0 ? _ramp / 60 : 2) * dt;
+            _temperature += Math.Max(-max, Math.Min(max, step));
             var answer = new List<byte> { 1, request[1] };
             if (request[1] == 0x04 && value >= 1 && address + value <= 3)
             {
@@ -64,9 +66,10 @@ namespace Stubs
                     answer.Add((byte)r);
                 }
             }
-            else if (request[1] == 0x06 && address == 2)
+            else if (request[1] == 0x06 && (address == 2 || address == 3))
             {
-                _setpoint = (short)value / 10.0;
+                if (address == 2) _setpoint = (short)value / 10.0;
+                else _ramp = value / 10.0;
                 answer = request.GetRange(0, 6);
             }
             else

@@ -1,6 +1,11 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Elrivio.Tests
@@ -38,6 +43,51 @@ namespace Elrivio.Tests
             // Descriptor creates the converter by its type name to show the default value
             var descriptor = new Descriptor(TypeDescriptor.GetProperties(typeof(Config))["CoupleType"]);
             Assert.EndsWith(Msg.Config.Converter.Default + " " + Msg.Config.Converter.TcN, descriptor.Description);
+        }
+
+        /// <summary>
+        /// Picks text in the drop-down list of the grid's row for property as Mono's grid does: the list holds the
+        /// converter's texts of the standard values, and the picked text goes to the grid entry's SetValue.
+        /// </summary>
+        static GridItem Pick(PropertyGrid grid, string property, string text)
+        {
+            Application.DoEvents();     // the grid's new Wrapper after Config.Changed
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            Func<GridItem, IEnumerable<GridItem>> all = null;
+            all = item => new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(all));
+            GridItem row = all(root).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == property);
+            Assert.Contains(text, ((ICollection)row.GetType().GetProperty("AcceptedValues").GetValue(row)).Cast<string>());
+            row.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(row, new object[] { text, null });
+            return row;
+        }
+
+        [Fact]
+        public void ZelioPortDisabledInTheGridIsSavedAsTheEmptyPort()
+        {
+            TestEnv.Init();
+            if (!App.IsLng) typeof(App).GetMethod("LngInit", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Assert.True(User.Login("Administrator", ""));   // the Zelio row is an [Admin] row
+            var form = new FormConfig();
+            form.Show();
+            var grid = (PropertyGrid)form.Controls.Find("xPropertyGrid", true).Single();
+            try
+            {
+                Config.Instance.ZelioPort = "";
+                Pick(grid, "ZelioPort", "COM3");
+                Assert.Equal("COM3", Config.Instance.ZelioPort);
+                GridItem row = Pick(grid, "ZelioPort", Msg.Config.Converter.Disabled);
+                Assert.False(Config.Instance.IsZelio);
+                Assert.Equal(Msg.Config.Converter.Disabled, row.PropertyDescriptor.Converter.ConvertToString(Config.Instance.ZelioPort));
+                form.GetType().GetMethod("xButtonSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("", ((Config)App.Deserialize(Path.Combine(App.PathSettings, "config.xml"), typeof(Config))).ZelioPort);
+            }
+            finally
+            {
+                Config.Instance.ZelioPort = "";
+                Config.Write();
+                form.Hide();
+            }
         }
 
         [Fact]

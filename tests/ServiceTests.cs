@@ -207,6 +207,35 @@ namespace Elrivio.Tests
         }
 
         [Fact]
+        public void ZelioHeatsAtTheHeaterSpeed()
+        {
+            var form = Show<FormHeater>();
+            Config.Instance.ZelioPort = StandIn.Zelio;
+            try
+            {
+                Get<XTextBox>(form, "xTextBoxSpeed").Text = "30";
+                Click(form, "xButtonSpeed");
+                Get<XTextBox>(form, "xTextBoxSetpoint").Text = "100";
+                Click(form, "xButtonSetpoint");
+                Assert.True(Pump(() => Zelio.Instance.Ramp == 30 && Zelio.Instance.Setpoint == 100, 8000));
+                Pump(() => false, 1000);    // readings taken since then
+                double start = Heater.Temperature;
+                var clock = Stopwatch.StartNew();
+                Pump(() => false, 4000);
+                // °C/min; without the ramp the Zelio stand-in heats at 120 °C/min
+                Assert.InRange((Heater.Temperature - start) / clock.Elapsed.TotalMinutes, 15, 45);
+            }
+            finally
+            {
+                Heater.SetPoint = Heater.Speed = 0;
+                Pump(() => Zelio.Instance.Setpoint == 0 && Zelio.Instance.Ramp == 0);
+                Config.Instance.ZelioPort = "";
+                Pump(() => Zelio.Instance.ComPort == "");
+                ElrivioCom.OutCooling = false;
+            }
+        }
+
+        [Fact]
         public void MotorWindowWritesAndReadsCalibration()
         {
             var form = Show<FormMotor>();

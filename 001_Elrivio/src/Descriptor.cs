@@ -111,6 +111,9 @@ namespace Elrivio
     }
     public override void SetValue(object component, object value)
     {
+      // Mono's grid stores a picked text that fits a string property as it is, without the converter's ConvertFrom
+      // (ConverterComPort's Disabled is the empty port); for a text already converted this changes nothing.
+      if (value is string) value = Converter.ConvertFrom(value);
       _property.SetValue(((Wrapper)component).Unwrap, value);
     }
     public override bool ShouldSerializeValue(object component)

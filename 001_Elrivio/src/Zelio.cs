@@ -1,10 +1,11 @@
 /*
  * Talks to a temperature controller over a serial line using Modbus RTU framing. One shared
- * instance owns the port, and each reading or setpoint write runs as a background task. GetStatus
- * reads two input registers (function 0x04) into Temperature and Setpoint, and SetPoint writes one
- * register (function 0x06) and checks the echoed reply. Send builds each 8-byte request and Crc
- * checksums both directions. _dataSendLock keeps a request and its reply together, and _taskCount
- * lets Disconnect wait for queued tasks before closing the port.
+ * instance owns the port, and each reading, setpoint or ramp write runs as a background task.
+ * GetStatus reads two input registers (function 0x04) into Temperature and Setpoint; SetPoint
+ * (register 2, tenths of °C) and SetRamp (register 3, tenths of °C/min) each write one register
+ * (function 0x06) and check the echoed reply, and Ramp keeps the ramp once it is echoed. Send
+ * builds each 8-byte request and Crc checksums both directions. _dataSendLock keeps a request and
+ * its reply together, and _taskCount lets Disconnect wait for queued tasks before closing the port.
  */
 using System;
 using System.Diagnostics;
@@ -142,8 +143,16 @@ namespace Elrivio
       SetData(0x0002, (ushort)(setpoint * 10.0));
     }
 
-    public void SetRamp(double ramp) { }
-   
+    /// <summary>
+    /// Sets a temperature ramp; Ramp takes the value once the controller has acknowledged it.
+    /// </summary>
+    /// <param name="ramp">Ramp value (°C/min), 0 for none.</param>
+    public void SetRamp(double ramp)
+    {
+      // The register holds tenths of a degree per minute, as the setpoint's.
+      SetData(0x0003, (ushort)(ramp * 10.0), () => Ramp = ramp);
+    }
+
     /// <summary>
     /// Updates Setpoint and Temperature.
     /// </summary>
@@ -188,7 +197,8 @@ namespace Elrivio
     /// </summary>
     /// <param name="address">Commant address.</param>
     /// <param name="data">Data to send.</param>
-    private void SetData(ushort address, ushort data)
+    /// <param name="done">Run when the acknowledge is right.</param>
+    private void SetData(ushort address, ushort data, Action done = null)
     {
       Interlocked.Increment(ref _taskCount);
       Task.Factory.StartNew(() =>
@@ -209,6 +219,7 @@ namespace Elrivio
           // The CRC travels low byte first, so it is rebuilt as buffer[6] + (buffer[7] << 8) and
           // compared with the CRC of the first 6 bytes.
           if (Crc(buffer, buffer.Length - 2) != crc) throw new Exception("CRC error");
+          if (done != null) done();
         }
         catch (Exception ex)
         {
