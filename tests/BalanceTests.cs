@@ -23,6 +23,7 @@ namespace Elrivio.Tests
         public void ReadsUnstableStableTaredAndCalibrationLines()
         {
             TestEnv.Init();
+            Assert.False(Balance.Connect("no-such-port"));
             Assert.True(Balance.Connect(StandIn.Balance));
             try
             {

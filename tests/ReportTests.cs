@@ -91,9 +91,15 @@ namespace Elrivio.Tests
         {
             Saved();
             var form = new FormResults();
-            var rows = Get<ListView>(form, "xListViewCrucibles").Items.Cast<ListViewItem>().Select(i => i.Group.Name + ":" + Row(i)).ToArray();
+            var list = Get<ListView>(form, "xListViewCrucibles");
+            var rows = list.Items.Cast<ListViewItem>().Select(i => i.Group.Name + ":" + Row(i)).ToArray();
+            list.Items[4].Selected = true;      // a calculation ends with fewer crucibles than rows
+            Analyse.Result.Crucibles = Analyse.Result.Crucibles.Take(2).ToArray();
+            var refill = Record.Exception(() => typeof(FormResults).GetMethod("Analyse_CalculationFinished", Any).Invoke(form, null));
             Done(form);
             Assert.Equal(new[] { "group0:01|S-1|1|50.00", "group3:02|S-2|1|25.00", "group3:03|S-3|1|75.00", "empty:04|S-4||", "reference:20|S-20" }, rows);
+            Assert.Null(refill);
+            Assert.Equal(2, list.Items.Count);
         }
 
         [Fact]

@@ -150,6 +150,9 @@ namespace Elrivio.Tests
                 Click(form, "enableLoggingToolStripMenuItem");
                 Balance.Disconnect();
             }
+            new FormBalance().Dispose();
+            var updated = (Delegate)typeof(Balance).GetField("StatusUpdated", Any).GetValue(null);
+            Assert.DoesNotContain(updated.GetInvocationList(), d => d.Target is Form f && f.IsDisposed);
         }
 
         [Fact]

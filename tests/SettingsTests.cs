@@ -100,6 +100,8 @@ namespace Elrivio.Tests
                 Assert.Same(Config.Instance.PID, value);
                 Assert.Equal(new[] { 2.5, 4 }, new[] { PID.Get(300).P, PID.Get(1100).P });
                 Assert.Null(PID.Get(1101));
+                var changed = (Action)typeof(Config).GetField("Changed", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Assert.DoesNotContain(changed.GetInvocationList(), d => d.Target is FormPID);     // the closed dialog is off Config.Changed
             }
             finally { Config.Instance.PID = old; }
         }
@@ -121,7 +123,7 @@ namespace Elrivio.Tests
                 Drive(() =>
                 {
                     Click(form, "xButtonNew");
-                    Type(form, "xTextBoxApplicationName", name, "xTextBoxApplicationDescription", "dry");
+                    Type(form, "xTextBoxApplicationName", name, "xTextBoxApplicationDescription", "dry", "xTextBoxApplicationWeightMin", "0");
                     Click(form, "xButtonOk");
                     refused = !File.Exists(file);     // no stages yet
                     Click(form, "xButtonStageAdd");
@@ -146,8 +148,8 @@ namespace Elrivio.Tests
             finally { form.Hide(); }
 
             Assert.True(refused);
-            Assert.Equal(new object[] { "dry", "Dry", 105, 600, "Loss" },
-                new object[] { created.Note, created.Stages.Single().Name, created.Stages[0].Temperature, created.Stages[0].Time, created.Results.Single().Name });
+            Assert.Equal(new object[] { "dry", 0, "Dry", 105, 600, "Loss" },
+                new object[] { created.Note, created.MinimumWeight, created.Stages.Single().Name, created.Stages[0].Temperature, created.Stages[0].Time, created.Results.Single().Name });
             Assert.Equal("edited", edited.Note);
             Assert.False(File.Exists(file));
             Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), i => i.Text == name);

@@ -84,6 +84,8 @@ namespace Elrivio.Tests
                     Assert.True(User.IsOperator && !User.IsAdministrator);
                     Click(form, "xButtonNew_Click");
                     Assert.Equal(Msg.FormLogin.Error.ModifyOperator, Get<ErrorProvider>(form, "errorProvider").GetError(Get<XButton>(form, "xButtonNew")));
+                    Click(form, "xButtonDelete_Click");
+                    Assert.Equal(Msg.FormLogin.Error.ModifyOperator, Get<ErrorProvider>(form, "errorProvider").GetError(Get<XButton>(form, "xButtonDelete")));
 
                     User.NewPassword("Op", "New");
                     User.Load();

@@ -130,7 +130,7 @@ namespace Elrivio.Tests
                 Get<XCheckBox>(toolbar, "xCheckBoxTop").Checked = false;
                 Click(toolbar, "xButtonArrange");
                 Assert.Equal(new[] { toolbar.Height, toolbar.Height + 20, toolbar.Height + 40 }, children.Select(c => c.Top));
-                Assert.DoesNotContain(true, children.Select(c => c.Visible).Concat(boxes.Select(b => b.Checked)));
+                Assert.DoesNotContain(false, children.Select(c => c.Visible).Concat(boxes.Select(b => b.Checked)));
             });
         }
 
@@ -204,7 +204,25 @@ namespace Elrivio.Tests
                 try { combo.SelectedItem = "test"; }
                 finally { File.Delete(file); }
                 Assert.Equal(new Point(0, toolbar.Height), children[0].Location);
-                Assert.False(children[0].Visible);
+                Assert.True(children[0].Visible);
+            });
+        }
+
+        /// <summary>A message longer than the screen: its window stays inside the working area.</summary>
+        [Fact]
+        public void LongMessageFitsTheScreen()
+        {
+            WithToolbar((toolbar, children) =>
+            {
+                int height = 0;
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<FormMsg>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList()
+                        .ForEach(f => { height = f.Height; f.DialogResult = DialogResult.OK; });
+                    timer.Start();
+                    FormMsg.Show(string.Join("\n", Enumerable.Range(1, 200)), MessageBoxButtons.OK);
+                }
+                Assert.InRange(height, 1, Screen.GetWorkingArea(toolbar).Height);
             });
         }
 

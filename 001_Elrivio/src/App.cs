@@ -101,6 +101,7 @@ namespace Elrivio
             _formMain = new FormLogin();
             if (_formMain.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
+                _formMain.Dispose();
                 _formMain = null;
 
                 FormSplash.SplashShow();
@@ -264,7 +265,7 @@ namespace Elrivio
             {
                 bool ok = false;
 
-                using (var s = new System.IO.FileStream(file, System.IO.FileMode.Open))
+                using (var s = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     byte[] buf = new byte[s.Seek(0, System.IO.SeekOrigin.End)];
                     s.Seek(0, System.IO.SeekOrigin.Begin);

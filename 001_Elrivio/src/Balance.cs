@@ -32,6 +32,7 @@ namespace Elrivio
         static string _text = "";
         static double _weight = 0;
         static int _weightsPosition = 0;
+        static int _weightsCount = 0;
         static double[] _weights = new double[10];
         static Status _status = Status.Unknown;
 
@@ -58,7 +59,7 @@ namespace Elrivio
         /// <summary>
         /// Renvoie la moyenne des poids enregistrés
         /// </summary>
-        public static double GetAverageWeight { get { return _weights.Sum() / _weights.Length; } }
+        public static double GetAverageWeight { get { return _weightsCount == 0 ? 0 : _weights.Take(_weightsCount).Sum() / _weightsCount; } }
 
         /// <summary>
         /// Getter du status
@@ -108,6 +109,7 @@ namespace Elrivio
             catch (Exception ex)
             {
                 Error.Log(string.Format("Balance.Connect: {0}", port), ex);
+                if (_port != null && !_port.IsOpen) { _port.Dispose(); _port = null; }
                 return false;
             }
         }
@@ -239,6 +241,7 @@ namespace Elrivio
                 else
                     _weight = 0;
                 _weights[_weightsPosition++] = _weight;
+                if (_weightsCount < _weights.Length) _weightsCount++;
                 if (_weightsPosition >= _weights.Length) _weightsPosition = 0;
                 if (_invoke != null && _invoke.IsHandleCreated && StatusUpdated != null)
                     _invoke.BeginInvoke(StatusUpdated);

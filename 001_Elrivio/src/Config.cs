@@ -141,7 +141,7 @@ namespace Elrivio
                 }
                 else
                 {
-                    string[] ss = value.Split(new char[] { ';', ',', ' ' });
+                    string[] ss = value.Split(new char[] { ';', ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (ss.Length % 2 == 1)
                     {
                         FormMsg.Show(Msg.Config.Error.TemperatureCalibrationFormat + " " + value);

@@ -37,7 +37,7 @@ namespace Elrivio
         if (_left > form.Width || _top > form.Height) _left = _top = 20;
         form.xLabel.Text = text; form.Location = new Point(_left, _top);
 
-        form.ShowDialog(App.FormMain);
+        using (form) form.ShowDialog(App.FormMain);
       }));
     }
 
@@ -56,9 +56,9 @@ namespace Elrivio
       pictureBox.Image = Res.GetImage("Images.alarm.png");
 
       // Set window initial size (for the next alarm)
-      Width = (SystemInformation.WorkingArea.Width - SystemInformation.WorkingArea.Left) / 2;
+      Width = SystemInformation.WorkingArea.Width / 2;
       // Both sizes are half the working area, and Alarm compares its cascade offset against them.
-      Height = (SystemInformation.WorkingArea.Height - SystemInformation.WorkingArea.Top) / 2;
+      Height = SystemInformation.WorkingArea.Height / 2;
 
       // Create and start blinking
       xLabel.Font = new Font(xLabel.Font.FontFamily, xLabel.Font.Size * 3);

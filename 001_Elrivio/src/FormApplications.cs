@@ -49,6 +49,7 @@ namespace Elrivio
         #endregion
         #region Private ****************************************************
         private Procedure _procedure = null;
+        private Font _formulaFont = null;
         private void Error(Control control, string error, TabPage page)
         {
             timerError.Stop();
@@ -215,7 +216,7 @@ namespace Elrivio
             char previous = ' ';
             richTextBoxResultFormula.SelectAll();
             richTextBoxResultFormula.SelectionColor = richTextBoxResultFormula.ForeColor;
-            richTextBoxResultFormula.SelectionFont = new Font(this.Font.FontFamily, this.Font.Size * 2, FontStyle.Bold);
+            richTextBoxResultFormula.SelectionFont = _formulaFont ?? (_formulaFont = new Font(this.Font.FontFamily, this.Font.Size * 2, FontStyle.Bold));
             for (int i = 0, c = 1; i < richTextBoxResultFormula.Text.Length; i++)
             {
                 char k = richTextBoxResultFormula.Text[i];
@@ -317,7 +318,7 @@ namespace Elrivio
                 Error(xTextBoxApplicationName, Msg.FormApplications.Error.ApplicationBad, tabPageGeneral);
                 xTextBoxApplicationName.Focus(); return;
             }
-            if (!xTextBoxApplicationWeightMin.IsDoubleOk || xTextBoxApplicationWeightMin.GetDouble < 10)
+            if (!xTextBoxApplicationWeightMin.IsDoubleOk || xTextBoxApplicationWeightMin.GetDouble < 0)
             {
                 Error(xTextBoxApplicationWeightMin, Msg.FormApplications.Error.InvalidValue, tabPageGeneral);
                 xTextBoxApplicationWeightMin.Focus(); return;

@@ -136,6 +136,8 @@ namespace Elrivio
 			{
 				components.Dispose();
 			}
+			if( disposing )
+				Balance.StatusUpdated -= Balance_StatusUpdated;
 			base.Dispose( disposing );
 		}
 		private void InitializeComponent()

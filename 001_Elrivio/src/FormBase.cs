@@ -158,7 +158,7 @@ namespace Elrivio
       }
 
       // Icon
-      e.Graphics.DrawImage(Icon.ToBitmap(), new Rectangle(_grip - 1, _grip - 1, 16, 16));
+      using (Bitmap icon = Icon.ToBitmap()) e.Graphics.DrawImage(icon, new Rectangle(_grip - 1, _grip - 1, 16, 16));
 
       // Caption
       var strFormat = new StringFormat();
@@ -167,6 +167,7 @@ namespace Elrivio
       strFormat.Trimming = StringTrimming.EllipsisCharacter;
       strFormat.FormatFlags = StringFormatFlags.NoWrap;
       e.Graphics.DrawString(Text, Font, Brushes.Black, new RectangleF(_caption, _grip - 1, Width - _caption * 2 - 4, 16), strFormat);
+      strFormat.Dispose();
     }
     protected override void OnActivated(EventArgs e)
     {
@@ -186,7 +187,7 @@ namespace Elrivio
       {
         // Resizing Borders
         case WM_NCHITTEST:
-          Point pos = PointToClient(new Point((short)(m.LParam.ToInt32() & 0xFFFF), (short)(m.LParam.ToInt32() >> 16)));
+          Point pos = PointToClient(new Point((short)(m.LParam.ToInt64() & 0xFFFF), (short)(m.LParam.ToInt64() >> 16)));
           Rectangle rect;
 
           // Size

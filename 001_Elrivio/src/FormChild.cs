@@ -50,7 +50,7 @@ namespace Elrivio
             {
                 item.Top = top;
                 item.Left = left;
-                item.Visible = false;
+                item.Visible = true;
                 top += 20;
                 left += 20;
             }

@@ -90,7 +90,7 @@ namespace Elrivio
             form.xTextBoxId.Text = (_sequentional ? _id : id);
             form.xComboBoxGroup.SelectedIndex = group;
             form.xCheckBoxSequential.Checked = _sequentional;
-            return form.ShowDialog(App.FormMain);
+            using (form) return form.ShowDialog(App.FormMain);
         }
 
         private static string _id = "";

@@ -170,6 +170,7 @@ namespace Elrivio
                                         w.WriteLine("{0}; {1}; {2:0.0};".F((int)point.X, ((int)point.X).ToTime(), point.Y));
                                 }
                     }
+                dialog.Dispose();
             }
             catch (Exception ex)
             {

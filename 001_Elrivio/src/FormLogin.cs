@@ -356,6 +356,20 @@ namespace Elrivio{
 			}
 		}
 		private void xButtonDelete_Click(object sender, EventArgs e){
+			switch( User.Level ){
+				case User.Levels.Guest:
+					Error(xButtonDelete, Msg.FormLogin.Error.ModifyGuest);
+					return;
+				case User.Levels.Laborer:
+					Error(xButtonDelete, Msg.FormLogin.Error.ModifyLaborer);
+					return;
+				case User.Levels.Operator:
+					if( User.Data.AllowOperatorCreate==false ){
+						Error(xButtonDelete, Msg.FormLogin.Error.ModifyOperator);
+						return;
+					}
+					break;
+			}
 			if( xListViewUsers.SelectedItems.Count==0 )
 				Error(xButtonDelete, Msg.FormLogin.Error.ModifyNoSelect);
 			else{

@@ -82,6 +82,11 @@ namespace Elrivio
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				ElrivioCom.StatusUpdated -= ElrivioCom_StatusUpdated;
+				ElrivioCom.CalibrationUpdated -= ElrivioCom_CalibrationUpdated;
+			}
 			base.Dispose(disposing);
 		}
 		#region Designer

@@ -56,7 +56,7 @@ namespace Elrivio
             }
             System.Drawing.Rectangle rectangle = Screen.GetWorkingArea(App.FormMain);
             //Workaround: limit the form size on the maximum message length
-            form.labelInfo.MaximumSize = new System.Drawing.Size(rectangle.Width / 2, rectangle.Height * 10 / 9);
+            form.labelInfo.MaximumSize = new System.Drawing.Size(rectangle.Width / 2, rectangle.Height * 9 / 10);
             form.labelInfo.Text = message;
             // Sizes the window from the auto-sized panel: its width plus a left margin on both
             // sides, and its height plus its top offset plus 3 pixels, e.g. 225x100 at (6,23)
@@ -64,7 +64,7 @@ namespace Elrivio
             form.ClientSize = new System.Drawing.Size(form.xTableLayoutPanel.Width + form.xTableLayoutPanel.Left * 2, form.xTableLayoutPanel.Height + form.xTableLayoutPanel.Top + 3);
              //auto calculated window size is not working, so do it manually on show            
             form.TopMost = Config.Instance.FormMainTop;
-            return form.ShowDialog(App.FormMain);
+            using (form) return form.ShowDialog(App.FormMain);
         }
 
         public static void Show(string message)

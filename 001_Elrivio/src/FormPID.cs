@@ -164,6 +164,7 @@ namespace Elrivio
     private void FormPID_FormClosed(object sender, FormClosedEventArgs e)
     {
       Lng.ParentDelete(this);
+      Config.Changed -= Config_Changed;
     }
 
     private void xButtonImport_Click(object sender, EventArgs e)
@@ -179,6 +180,7 @@ namespace Elrivio
         this._pid = (PID[])App.Deserialize(ofd.FileName, typeof(PID[]));
         this.Refill();
       }
+      ofd.Dispose();
     }
 
     private void xButtonExport_Click(object sender, EventArgs e)
@@ -191,6 +193,7 @@ namespace Elrivio
       sfd.RestoreDirectory = true;
       if (sfd.ShowDialog() == DialogResult.OK)
         App.Serialize(sfd.FileName, this._pid);
+      sfd.Dispose();
     }
 
     private void xTextBox_TextChanged(object sender, EventArgs e)

@@ -146,7 +146,8 @@ namespace Elrivio
 			List<int> selectedIndices = new List<int>(xListViewCrucibles.SelectedIndices.OfType<int>());
 			FillCrucibles();
 			foreach (int selectedIndex in selectedIndices)
-				xListViewCrucibles.SelectedIndices.Add(selectedIndex);
+				if (selectedIndex < xListViewCrucibles.Items.Count)
+					xListViewCrucibles.SelectedIndices.Add(selectedIndex);
 			xListViewCrucibles.EndUpdate();
 		}
 

@@ -82,7 +82,7 @@ namespace Elrivio {
 			FormSplash form = new FormSplash();
 			// ShowDialog gives this thread its own message loop, which serves the BeginInvoke
 			// calls.
-			form.ShowDialog();
+			using (form) form.ShowDialog();
 		}
 
 		/// <summary>

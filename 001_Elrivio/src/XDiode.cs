@@ -56,6 +56,7 @@ namespace Elrivio
 
       // Color
       Color color = _pulse ? Color.PaleGreen : _state ? Color.Green : Color.Red;
+      if (rect.Width > 0 && rect.Height > 0)
       using (LinearGradientBrush brush = new LinearGradientBrush(rect, Color.FromArgb(50, color), color, LinearGradientMode.ForwardDiagonal))
       {
         e.Graphics.FillEllipse(brush, rect);

@@ -139,8 +139,8 @@ namespace Elrivio
     /// <param name="setpoint">Setpoint value.</param>
     public void SetPoint(double setpoint)
     {
-      // The register holds tenths of a degree, so 25.5 is sent as 255.
-      SetData(0x0002, (ushort)(setpoint * 10.0));
+      // The register holds signed tenths of a degree, so 25.5 is sent as 255.
+      SetData(0x0002, (ushort)(short)(setpoint * 10.0));
     }
 
     /// <summary>
