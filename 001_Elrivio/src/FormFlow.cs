@@ -200,6 +200,7 @@ namespace Elrivio
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) Flow.TimerTick -= new Flow.TimerTickDelegate(Flow_TimerTick);
             if (disposing && (components != null))
             {
                 components.Dispose();
