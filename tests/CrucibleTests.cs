@@ -69,15 +69,17 @@ namespace Elrivio.Tests
             Assert.Equal(new[] { 20.2, 79.8, 75.1, 24.9 }, new[] { r1[0], r1[1], r2[0], r2[1] }.Select(r => System.Math.Round(r, 9)));
         }
 
-        [Fact]
-        public void ImportThroughShippedDefinition()
+        [Theory]
+        [InlineData("\r\n")]
+        [InlineData("\n")]
+        public void ImportThroughShippedDefinition(string lineEnd)
         {
             TestEnv.Init();
             Analyse.Init();
             Analyse.Result.Procedure = new Procedure();
             LIMS.ProcedureChanged();
             string file = Path.Combine(App.PathLIMS, "two.csv");
-            File.WriteAllText(file, "1;S-1;20.1234;0.5012;0\r\n2;S-2;19.9876;0.4988;1.5\r\n");
+            File.WriteAllText(file, "1;S-1;20.1234;0.5012;0" + lineEnd + "2;S-2;19.9876;0.4988;1.5" + lineEnd);
 
             // The program's file dialog gets the file; the message that the file ended is answered.
             var formMain = typeof(App).GetField("_formMain", BindingFlags.NonPublic | BindingFlags.Static);

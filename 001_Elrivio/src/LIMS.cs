@@ -118,6 +118,8 @@ namespace Elrivio
             {
 	      // Go to begining of next line
               index = data.IndexOf('\n', index) + 1;
+              if (index == 0)
+                index = -1;
               continue;
             }
             else
@@ -146,8 +148,8 @@ namespace Elrivio
               {
                 if ((i2 > -1) && ((i1 == -1) || (i2 < i1)))
                 {
-                  s = data.Substring(index, i2 - index - 1);
-                  index += s.Length + 2;
+                  s = data.Substring(index, i2 - index).TrimEnd('\r');
+                  index = i2 + 1;
                 }
                 else
                 {
@@ -233,7 +235,7 @@ namespace Elrivio
             lastdo = "syntax " + line;
             // Split a line to parameter and value
             string p = line.Split('=')[0].Trim().ToLower();
-            string value = line.Split(new char[] { '=' }, 2)[1];
+            string value = line.Split(new char[] { '=' }, 2)[1].Trim();
             string v = value.Trim().ToLower();
 
             if (p == "source")      // Source of LIMS CVS
@@ -279,6 +281,7 @@ namespace Elrivio
       catch (System.Exception exp)
       {
         Error.Log(string.Format("InitImport {0} {1}", lastdo, _lastImport), exp);
+        _import = null;
       }
     }
     #endregion
@@ -483,17 +486,17 @@ namespace Elrivio
             else
             if (p == "path")
             {
-              _exportPath = value;
+              _exportPath = value.Trim();
             }
             else
             if (p == "openwith")
             {
-              _exportOpenWith = value;
+              _exportOpenWith = value.Trim();
             }
             else
             if (p == "point")
             {
-              _exportDecimalPoint = value;
+              _exportDecimalPoint = value.Trim();
             }
             else
             if (p == "text")               // Non var text
@@ -519,6 +522,7 @@ namespace Elrivio
       catch (System.Exception exp)
       {
         Error.Log(string.Format("InitExport {0} {1}", lastdo, _lastExport), exp);
+        _export = null;
       }
     }
     #endregion
