@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using iTextSharp.text.pdf;
 using Xunit;
 
@@ -39,6 +40,46 @@ namespace Elrivio.Tests
                 Assert.True(white > rgb.Length / 3 / 2, "background not white"); // transparent pixels would come out black
                 reader.Close();
             }
+        }
+
+        [Fact]
+        public void GraphImageHasTheGraphsBackground()
+        {
+            TestEnv.Init();
+            if (Analyse.BrowseResult == null) Analyse.Init();
+            using (var form = new FormGraph())
+            {
+                var graph = (XGraph)typeof(FormGraph).GetField("xGraph", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                using (var image = (System.Drawing.Bitmap)graph.GetImage(200, 100))
+                    for (int x = 0; x < image.Width; x++)
+                        for (int y = 0; y < image.Height; y++)
+                            Assert.Equal(255, image.GetPixel(x, y).A); // no transparent pixel, which turns black without an alpha channel
+            }
+        }
+
+        // A browsed result without its application, then one whose crucibles have no results (no reference).
+        [Fact]
+        public void ResultsReportWithoutApplicationOrResults()
+        {
+            TestEnv.Init();
+            if (Analyse.BrowseResult == null) Analyse.Init();
+            var application = new Procedure { Results = new[] { new Procedure.Result { Name = "Loss", Format = "0.00" } } };
+            string file = Path.Combine(App.PathLog, "results.pdf");
+            try
+            {
+                foreach (var procedure in new[] { null, application })
+                {
+                    while (Analyse.IsCalculating) Thread.Sleep(10);
+                    Analyse.BrowseResult = new Result { Procedure = procedure, Crucibles = new[] { new Crucible(1, "S-1") { Group = 3, Weights = new[] { 1.0 } }, new Crucible(2, "S-2") { Group = 3, Weights = new[] { 1.0 } } } };
+                    while (Analyse.IsCalculating) Thread.Sleep(10);
+                    File.Delete(file);
+                    try { Pdf.Results(); } catch (NullReferenceException) { } // Pdf.Show, as above
+                    var reader = new PdfReader(file);
+                    Assert.Equal(1, reader.NumberOfPages);
+                    reader.Close();
+                }
+            }
+            finally { Analyse.BrowseResult = null; }
         }
     }
 }

@@ -155,6 +155,20 @@ namespace Elrivio.Tests
         }
 
         [Fact]
+        public void GraphWeightsOfTheReferenceOnItsLossCurve()
+        {
+            Saved();
+            bool loss = Config.Instance.FormGraphLoss, weights = Config.Instance.FormGraphWeights;
+            Config.Instance.FormGraphLoss = Config.Instance.FormGraphWeights = true;
+            var graph = new FormGraph();
+            try { typeof(FormGraph).GetMethod("FormResults_SelectionChangedEvent", Any).Invoke(graph, new object[] { new System.Collections.Generic.List<int> { 20 } }); }
+            finally { Config.Instance.FormGraphLoss = loss; Config.Instance.FormGraphWeights = weights; Done(graph); }
+            var figures = Get<XGraph>(graph, "xGraph").Figures;
+            var curve = figures.OfType<XGraph.FigurePlot>().First(f => f.Color == System.Drawing.Color.Green).Points;
+            Assert.Equal(curve.Last().Y, figures.OfType<XGraph.FigureLine>().Single(f => f.K == 0).B, 3); // the weight after stage 1 marks the curve's end
+        }
+
+        [Fact]
         public void TextReportListsReferenceGroupsAndStatistics()
         {
             Saved();
@@ -181,6 +195,22 @@ namespace Elrivio.Tests
             }, lines.Skip(lines.Length - 10));
             for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(50);
             Assert.EndsWith(" " + file, File.ReadAllText(log).Trim());
+        }
+
+        [Fact]
+        public void TextReportOfCruciblesWithoutResults()
+        {
+            Saved();
+            Analyse.Result.Crucibles = new[] { C(1, 3, 1, 0.5), C(2, 3, 1, 0.75) }; // no reference: no results
+            Analyse.CalculateResults(true);
+            Wait();
+            var form = new FormResults();
+            string file = Path.Combine(App.PathText, "notepad.txt");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestEnv.Root(), "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            try { Get<ToolStripMenuItem>(form, "toolStripMenuItemText").PerformClick(); }
+            finally { Done(form); }
+            var lines = File.ReadAllLines(file);
+            Assert.Equal(new[] { "1, S-1, 1.0000,  20.0000, 0.0000,  0.00", "2, S-2, 1.0000,  20.0000, 0.0000,  0.00" }, lines.Skip(lines.Length - 5).Take(2));
         }
 
         [Fact]

@@ -224,7 +224,7 @@ namespace Elrivio
                             {
                                 double weight1 = cruc.Weights[i] * 1000; // mg
                                 double weight2 = weight1;
-                                double loss = 1000f / (cruc.Weights[0] * 1000 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0)) * weight1;
+                                double loss = 1000f / (cruc.Weights[0] * 1000 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0)) * (weight1 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0));
 
                                 if (Config.Instance.FormGraphLoss) weight2 = loss;
 
@@ -245,7 +245,7 @@ namespace Elrivio
         {
             try
             {
-                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                using SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.DefaultExt = "log";
                 saveFileDialog.Filter = string.Format("{0} (*.log)|*.log|{1} (*.*)|*.*", Msg.File.Log, Msg.File.All);
                 saveFileDialog.RestoreDirectory = true;

@@ -132,7 +132,7 @@ namespace Elrivio
                 writer.WriteLine(GetLine(line[cruc + 1], max, false, false, false));
 
                 for (int r = 0; r < res.Length; r++)
-                  res[r].Add(crucible.Results[r]);
+                  res[r].Add(crucible.Results == null ? 0 : crucible.Results[r]);
               }
 
               if ((group != 0) && (res[0].Count > 1))                                         // Standard deviation

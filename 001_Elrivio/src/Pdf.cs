@@ -11,7 +11,7 @@ namespace Elrivio
   public class Pdf
   {
     const string GraphReport = "graph.pdf";
-    const string ResultsReport = "graph.pdf";
+    const string ResultsReport = "results.pdf";
     static Font _font8, _font10, _font10b, _font18;
 
     public static void Graph(XGraph graph, string[] items = null)
@@ -28,6 +28,7 @@ namespace Elrivio
         FormMsg.Show(Msg.Pdf.Open);
         return;
       }
+      using var release = output; // also when writing throws (a missing logo)
       document.Open();
       CreateFonts();
 
@@ -76,7 +77,7 @@ namespace Elrivio
 
     public static void Results()
     {
-      string file = Path.Combine(App.PathLog, GraphReport);
+      string file = Path.Combine(App.PathLog, ResultsReport);
       var document = new Document(PageSize.A4.Rotate());
       FileStream output; // iTextSharp.LGPLv2.Core leaves the stream open on Close
       try
@@ -88,6 +89,7 @@ namespace Elrivio
         FormMsg.Show(Msg.Pdf.Open);
         return;
       }
+      using var release = output; // also when writing throws (a missing logo)
       document.Open();
       CreateFonts();
 
@@ -111,12 +113,12 @@ namespace Elrivio
         caption += Extension.F(" - {0} ({1})", Analyse.BrowseResult.ProcedureName, Analyse.BrowseResult.Procedure.Note);
       document.Add(new Paragraph(caption, _font10));
 
-      var table = new PdfPTable(3 + Analyse.BrowseResult.Procedure.Results.Length) { HeaderRows = 1, WidthPercentage = 100 };
+      var table = new PdfPTable(3 + (Analyse.BrowseResult.Procedure?.Results.Length ?? 0)) { HeaderRows = 1, WidthPercentage = 100 };
       var widths = new float[table.NumberOfColumns];
       AddCell(table, 0, Msg.Pdf.Results.N, _font10b, ref widths, Element.ALIGN_CENTER, 1, bleft: 0.5f, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
       AddCell(table, 1, Msg.Pdf.Results.Id, _font10b, ref widths, Element.ALIGN_CENTER, 1, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
       AddCell(table, 2, Msg.Pdf.Results.Weight, _font10b, ref widths, Element.ALIGN_CENTER, 1, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
-      for (int i = 0; i < Analyse.BrowseResult.Procedure.Results.Length; i++)
+      for (int i = 0; i < (Analyse.BrowseResult.Procedure?.Results.Length ?? 0); i++)
         AddCell(table, 3 + i, Analyse.BrowseResult.Procedure.Results[i].Name, _font10b, ref widths,
           Element.ALIGN_CENTER, 1, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
       for (int i = 0; i < 10; i++)
@@ -125,7 +127,7 @@ namespace Elrivio
           if (i != 0)
             AddCell(table, -1, Extension.F("{0} {1}", Msg.Crucible.Group, i), _font8, ref widths, Element.ALIGN_CENTER, table.NumberOfColumns, bbottom: 0.5f);
           var results = new List<List<double>>();
-          for (int j = 0; j < Analyse.BrowseResult.Procedure.Results.Length; j++)
+          for (int j = 0; j < (Analyse.BrowseResult.Procedure?.Results.Length ?? 0); j++)
             results.Add(new List<double>());
           foreach (var item in Analyse.BrowseResult.SortedCrucibles)
             if (item.Group == i && !item.IsRef)
@@ -135,11 +137,11 @@ namespace Elrivio
               AddCell(table, 2, item.Weights != null ? Extension.F("{0:0.0000}", item.Weights[0]) : "", _font8, ref widths);
               for (int j = 0; j < results.Count; j++)
               {
-                AddCell(table, 3 + j, Analyse.BrowseResult.Procedure.Results[j].FormatResult(item.Results[j]), _font8, ref widths);
-                results[j].Add(item.Results[j]);
+                AddCell(table, 3 + j, Analyse.BrowseResult.Procedure.Results[j].FormatResult(item.Results == null ? 0 : item.Results[j]), _font8, ref widths);
+                results[j].Add(item.Results == null ? 0 : item.Results[j]);
               }
             }
-          if (i != 0 && results[0].Count > 1)
+          if (i != 0 && results.Count > 0 && results[0].Count > 1)
           {
             AddCell(table, -1, Msg.Pdf.Results.Average, _font8, ref widths, Element.ALIGN_CENTER, 3, btop: 0.5f);
             for (int j = 0; j < results.Count; j++)

@@ -78,6 +78,7 @@ namespace Elrivio
             Bitmap image = new Bitmap(width, height);
             using (Graphics graph = Graphics.FromImage(image))
             {
+                using (SolidBrush brush = new SolidBrush(BackColor)) graph.FillRectangle(brush, 0, 0, width, height);
                 Draw(graph, image.Size, scale);
                 using (Pen pen = new Pen(Color.Gray, scale))
                     graph.DrawRectangle(pen, 0, 0, width - 1, height - 1);
