@@ -93,7 +93,8 @@ namespace ElrivioWS
                 e.Graphics.FillRectangle(b, r);
 
             // caption content
-            e.Graphics.DrawImage(Icon.ToBitmap(), new Rectangle(2, 2, _caption - 4, _caption - 4));
+            using (var icon = Icon.ToBitmap())
+                e.Graphics.DrawImage(icon, new Rectangle(2, 2, _caption - 4, _caption - 4));
             using (var f = new StringFormat())
             {
                 f.Alignment = StringAlignment.Near;

@@ -302,6 +302,8 @@ namespace ElrivioWS
                                     c.HeaderText = _translate[columnKey].ToString();
                             }
                         }
+
+                        value = "";
                     }
 
                     if (value != "")

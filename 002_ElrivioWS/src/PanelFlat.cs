@@ -42,13 +42,15 @@ namespace ElrivioWS
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            StringFormat f = new StringFormat();
-            f.Alignment = StringAlignment.Near;
-            f.FormatFlags = StringFormatFlags.NoWrap;
+            using (StringFormat f = new StringFormat())
+            {
+                f.Alignment = StringAlignment.Near;
+                f.FormatFlags = StringFormatFlags.NoWrap;
 
-            e.Graphics.DrawString(_caption, Font, Enabled ? Brushes.Blue : Brushes.Gray, 2, 2, f);
-            var s = e.Graphics.MeasureString(_caption, Font, ClientSize.Width - 10,  f);
-            _width = (int)s.Width + 2;
+                e.Graphics.DrawString(_caption, Font, Enabled ? Brushes.Blue : Brushes.Gray, 2, 2, f);
+                var s = e.Graphics.MeasureString(_caption, Font, ClientSize.Width - 10,  f);
+                _width = (int)s.Width + 2;
+            }
 
             DrawFocus(e.Graphics);
         }

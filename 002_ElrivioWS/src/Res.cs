@@ -46,7 +46,8 @@ namespace ElrivioWS
 
         public static Icon CreateIcon(string id)
         {
-            return new Icon(GetStream(id));
+            using (Stream s = GetStream(id))
+                return new Icon(s);
         }
     }
     #endregion
