@@ -42,15 +42,14 @@ namespace ElrivioWS
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            using (StringFormat f = new StringFormat())
-            {
-                f.Alignment = StringAlignment.Near;
-                f.FormatFlags = StringFormatFlags.NoWrap;
+            StringFormat f = new StringFormat();
+            f.Alignment = StringAlignment.Near;
+            f.FormatFlags = StringFormatFlags.NoWrap;
 
-                e.Graphics.DrawString(_caption, Font, Enabled ? Brushes.Blue : Brushes.Gray, 2, 2, f);
-                var s = e.Graphics.MeasureString(_caption, Font, ClientSize.Width - 10,  f);
-                _width = (int)s.Width + 2;
-            }
+            e.Graphics.DrawString(_caption, Font, Enabled ? Brushes.Blue : Brushes.Gray, 2, 2, f);
+            var s = e.Graphics.MeasureString(_caption, Font, ClientSize.Width - 10,  f);
+            _width = (int)s.Width + 2;
+            f.Dispose();
 
             DrawFocus(e.Graphics);
         }
