@@ -65,6 +65,7 @@ namespace Elrivio.Tests
             if (Analyse.BrowseResult == null) Analyse.Init();
             var application = new Procedure { Results = new[] { new Procedure.Result { Name = "Loss", Format = "0.00" } } };
             string file = Path.Combine(App.PathLog, "results.pdf");
+            var browsed = Analyse.BrowseResult;
             try
             {
                 foreach (var procedure in new[] { null, application })
@@ -79,7 +80,7 @@ namespace Elrivio.Tests
                     reader.Close();
                 }
             }
-            finally { Analyse.BrowseResult = null; }
+            finally { Analyse.BrowseResult = browsed; }
         }
     }
 }
