@@ -252,6 +252,7 @@ namespace Elrivio{
 				xTextBoxPassword.Visible=
 				xLabelKeyboard.Visible=
 				xLabelCapsLock.Visible=false;
+				timerCapsLock.Stop();
 				xLabelLanguage.Visible=
 				xComboBoxLanguage.Visible=false;
 				xComboBoxName.Enabled=false;
