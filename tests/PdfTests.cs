@@ -63,9 +63,8 @@ namespace Elrivio.Tests
         {
             TestEnv.Init();
             if (Analyse.BrowseResult == null) Analyse.Init();
-            var application = new Procedure { Results = new[] { new Procedure.Result { Name = "Loss", Format = "0.00" } } };
+            var application = new Procedure { Stages = new Procedure.Stage[0], Results = new[] { new Procedure.Result { Name = "Loss", Format = "0.00" } } };
             string file = Path.Combine(App.PathLog, "results.pdf");
-            var browsed = Analyse.BrowseResult;
             try
             {
                 foreach (var procedure in new[] { null, application })
@@ -80,7 +79,7 @@ namespace Elrivio.Tests
                     reader.Close();
                 }
             }
-            finally { Analyse.BrowseResult = browsed; }
+            finally { Analyse.BrowseResult = null; }
         }
     }
 }
