@@ -118,7 +118,7 @@ namespace Elrivio
       AddCell(table, 0, Msg.Pdf.Results.N, _font10b, ref widths, Element.ALIGN_CENTER, 1, bleft: 0.5f, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
       AddCell(table, 1, Msg.Pdf.Results.Id, _font10b, ref widths, Element.ALIGN_CENTER, 1, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
       AddCell(table, 2, Msg.Pdf.Results.Weight, _font10b, ref widths, Element.ALIGN_CENTER, 1, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
-      for (int i = 0; i < (Analyse.BrowseResult.Procedure?.Results.Length ?? 0); i++)
+      for (int i = 0; i < table.NumberOfColumns - 3; i++)
         AddCell(table, 3 + i, Analyse.BrowseResult.Procedure.Results[i].Name, _font10b, ref widths,
           Element.ALIGN_CENTER, 1, btop: 0.5f, bright: 0.5f, bbottom: 0.5f);
       for (int i = 0; i < 10; i++)
@@ -127,7 +127,7 @@ namespace Elrivio
           if (i != 0)
             AddCell(table, -1, Extension.F("{0} {1}", Msg.Crucible.Group, i), _font8, ref widths, Element.ALIGN_CENTER, table.NumberOfColumns, bbottom: 0.5f);
           var results = new List<List<double>>();
-          for (int j = 0; j < (Analyse.BrowseResult.Procedure?.Results.Length ?? 0); j++)
+          for (int j = 0; j < table.NumberOfColumns - 3; j++)
             results.Add(new List<double>());
           foreach (var item in Analyse.BrowseResult.SortedCrucibles)
             if (item.Group == i && !item.IsRef)
