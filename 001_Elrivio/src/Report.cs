@@ -50,8 +50,7 @@ namespace Elrivio
           {
             using (StreamReader reader = new StreamReader(Config.Instance.ReportHeader))
             {
-              string reportHeader = reader.ReadToEnd();
-              writer.Write(reportHeader);
+              writer.Write(reader.ReadToEnd());
             }
           }
 
@@ -157,8 +156,7 @@ namespace Elrivio
           {
             using (StreamReader reader = new StreamReader(Config.Instance.ReportFooter))
             {
-              string reportFooter = reader.ReadToEnd();
-              writer.Write(reportFooter);
+              writer.Write(reader.ReadToEnd());
             }
           }
         }
