@@ -77,7 +77,7 @@ namespace Elrivio.Tests
             };
         }
 
-        static void ResetEditId() { var t = typeof(FormEditId); t.GetField("_id", Any).SetValue(null, ""); t.GetField("_group", Any).SetValue(null, 0); t.GetField("_sequentional", Any).SetValue(null, false); }
+        static void ResetEditId() { var t = typeof(FormEditId); t.GetField("_id", Any).SetValue(null, ""); t.GetField("_group", Any).SetValue(null, 0); t.GetField("_sequential", Any).SetValue(null, false); }
 
         static void SelectRow(int position) { foreach (ListViewItem item in Get<XListView>(_results, "xListViewCrucibles").Items) item.Selected = ((Crucible)item.Tag).Position == position; }
 

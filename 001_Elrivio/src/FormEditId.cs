@@ -51,7 +51,7 @@ namespace Elrivio
             {
                 string result = _id;
                 //sequential number
-                if (_sequentional)
+                if (_sequential)
                 {
                     int numPos = _id.Length;
                     for (; numPos > 0; numPos--)
@@ -87,15 +87,15 @@ namespace Elrivio
             form.xLabelPositionValue.Text = position.ToString();
             // In sequential mode the caller's id is ignored in favour of the auto-advanced stored
             // one.
-            form.xTextBoxId.Text = (_sequentional ? _id : id);
+            form.xTextBoxId.Text = (_sequential ? _id : id);
             form.xComboBoxGroup.SelectedIndex = group;
-            form.xCheckBoxSequential.Checked = _sequentional;
+            form.xCheckBoxSequential.Checked = _sequential;
             using (form) return form.ShowDialog(App.FormMain);
         }
 
         private static string _id = "";
         private static int _group = 0;
-        private static bool _sequentional;
+        private static bool _sequential;
 
         private void FormEditId_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -117,7 +117,7 @@ namespace Elrivio
         /// </summary>
         private void xCheckBoxSequential_Click(object sender, EventArgs e)
         {
-            _sequentional = xCheckBoxSequential.Checked;
+            _sequential = xCheckBoxSequential.Checked;
         }
 
         private void FormEditId_LocationChanged(object sender, EventArgs e)
