@@ -83,9 +83,9 @@ namespace Elrivio
     {
       get
       {
-        CreateParams val = base.CreateParams;
-        val.ClassStyle |= CS_DROPSHADOW;
-        return val;
+        CreateParams cp = base.CreateParams;
+        cp.ClassStyle |= CS_DROPSHADOW;
+        return cp;
       }
     }
     

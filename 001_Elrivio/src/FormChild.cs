@@ -110,67 +110,67 @@ namespace Elrivio
 
         protected override void OnResizeEnd(EventArgs e)
         {
-            var items = new List<Tuple<int, int>>();
-            items.Add(new Tuple<int, int>(_mainFormRectangle.Left - Left, _mainFormRectangle.Left - Right));
-            items.Add(new Tuple<int, int>(_mainFormRectangle.Right - Left, _mainFormRectangle.Right - Right));
-            foreach (var i in _forms)
-                if (i != this && i.Visible)
+            var xEdges = new List<Tuple<int, int>>();
+            xEdges.Add(new Tuple<int, int>(_mainFormRectangle.Left - Left, _mainFormRectangle.Left - Right));
+            xEdges.Add(new Tuple<int, int>(_mainFormRectangle.Right - Left, _mainFormRectangle.Right - Right));
+            foreach (var form in _forms)
+                if (form != this && form.Visible)
                 {
-                    items.Add(new Tuple<int, int>(i.Left - Left, i.Left - Right));
-                    items.Add(new Tuple<int, int>(i.Right - Left, i.Right - Right));
+                    xEdges.Add(new Tuple<int, int>(form.Left - Left, form.Left - Right));
+                    xEdges.Add(new Tuple<int, int>(form.Right - Left, form.Right - Right));
                 }
 
-            var bitems = new List<Tuple<int, int>>();
-            bitems.Add(new Tuple<int, int>(_mainFormRectangle.Top - Top, _mainFormRectangle.Top - Bottom));
-            bitems.Add(new Tuple<int, int>(_mainFormRectangle.Bottom - Top, _mainFormRectangle.Bottom - Bottom));
-            foreach (var i in _forms)
-                if (i != this && i.Visible)
+            var yEdges = new List<Tuple<int, int>>();
+            yEdges.Add(new Tuple<int, int>(_mainFormRectangle.Top - Top, _mainFormRectangle.Top - Bottom));
+            yEdges.Add(new Tuple<int, int>(_mainFormRectangle.Bottom - Top, _mainFormRectangle.Bottom - Bottom));
+            foreach (var form in _forms)
+                if (form != this && form.Visible)
                 {
-                    bitems.Add(new Tuple<int, int>(i.Top - Top, i.Top - Bottom));
-                    bitems.Add(new Tuple<int, int>(i.Bottom - Top, i.Bottom - Bottom));
+                    yEdges.Add(new Tuple<int, int>(form.Top - Top, form.Top - Bottom));
+                    yEdges.Add(new Tuple<int, int>(form.Bottom - Top, form.Bottom - Bottom));
                 }
 
-            if (_ht == 2)
+            if (_ht == HTCAPTION)
             {
                 var location = Location;
-                var ls = items.OrderBy(item => Math.Abs(item.Item1)).First();
-                if (Math.Abs(ls.Item1) < 10)
-                    location.X = Left + ls.Item1;
-                var re = items.OrderBy(item => Math.Abs(item.Item2)).First();
-                if (Math.Abs(re.Item2) < 10)
-                    location.X = Left + re.Item2;
-                var to = bitems.OrderBy(item => Math.Abs(item.Item1)).First();
-                if (Math.Abs(to.Item1) < 10)
-                    location.Y = Top + to.Item1;
-                var bo = bitems.OrderBy(item => Math.Abs(item.Item2)).First();
-                if (Math.Abs(bo.Item2) < 10)
-                    location.Y = Top + bo.Item2;
+                var left = xEdges.OrderBy(item => Math.Abs(item.Item1)).First();
+                if (Math.Abs(left.Item1) < 10)
+                    location.X = Left + left.Item1;
+                var right = xEdges.OrderBy(item => Math.Abs(item.Item2)).First();
+                if (Math.Abs(right.Item2) < 10)
+                    location.X = Left + right.Item2;
+                var top = yEdges.OrderBy(item => Math.Abs(item.Item1)).First();
+                if (Math.Abs(top.Item1) < 10)
+                    location.Y = Top + top.Item1;
+                var bottom = yEdges.OrderBy(item => Math.Abs(item.Item2)).First();
+                if (Math.Abs(bottom.Item2) < 10)
+                    location.Y = Top + bottom.Item2;
 
                 Location = location;
             }
 
-            if (_ht >= 10 && _ht <= 17)
+            if (_ht >= HTLEFT && _ht <= HTBOTTOMRIGHT)
             {
                 var size = Size;
                 var location = Location;
-                var ls = items.OrderBy(item => Math.Abs(item.Item1)).First();
-                if (Math.Abs(ls.Item1) < 10 && (_ht == 10 || _ht == 13 || _ht == 16))
+                var left = xEdges.OrderBy(item => Math.Abs(item.Item1)).First();
+                if (Math.Abs(left.Item1) < 10 && (_ht == HTLEFT || _ht == HTTOPLEFT || _ht == HTBOTTOMLEFT))
                 {
-                    location.X = Left + ls.Item1;
-                    size.Width = Width - ls.Item1;
+                    location.X = Left + left.Item1;
+                    size.Width = Width - left.Item1;
                 }
-                var re = items.OrderBy(item => Math.Abs(item.Item2)).First();
-                if (Math.Abs(re.Item2) < 10 && (_ht == 11 || _ht == 14 || _ht == 17))
-                    size.Width = Width + re.Item2;
-                var to = bitems.OrderBy(item => Math.Abs(item.Item1)).First();
-                if (Math.Abs(to.Item1) < 10 && (_ht == 12 || _ht == 13 || _ht == 14))
+                var right = xEdges.OrderBy(item => Math.Abs(item.Item2)).First();
+                if (Math.Abs(right.Item2) < 10 && (_ht == HTRIGHT || _ht == HTTOPRIGHT || _ht == HTBOTTOMRIGHT))
+                    size.Width = Width + right.Item2;
+                var top = yEdges.OrderBy(item => Math.Abs(item.Item1)).First();
+                if (Math.Abs(top.Item1) < 10 && (_ht == HTTOP || _ht == HTTOPLEFT || _ht == HTTOPRIGHT))
                 {
-                    location.Y = Top + to.Item1;
-                    size.Height = Height - to.Item1;
+                    location.Y = Top + top.Item1;
+                    size.Height = Height - top.Item1;
                 }
-                var bo = bitems.OrderBy(item => Math.Abs(item.Item2)).First();
-                if (Math.Abs(bo.Item2) < 10 && (_ht == 15 || _ht == 16 || _ht == 17))
-                    size.Height = Height + bo.Item2;
+                var bottom = yEdges.OrderBy(item => Math.Abs(item.Item2)).First();
+                if (Math.Abs(bottom.Item2) < 10 && (_ht == HTBOTTOM || _ht == HTBOTTOMLEFT || _ht == HTBOTTOMRIGHT))
+                    size.Height = Height + bottom.Item2;
 
                 Size = size;
                 Location = location;

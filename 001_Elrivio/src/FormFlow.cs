@@ -32,7 +32,7 @@ namespace Elrivio
         /// <summary>
         /// Countdown in timer ticks for OneTimeout60; the label shows half of it.
         /// </summary>
-        int _counter1 = 0;
+        int _countdown = 0;
         string _button1;
         
         public ButtonsMode _mode = ButtonsMode.None;
@@ -109,7 +109,7 @@ namespace Elrivio
                     _instance._button1 = button1;
                     // Starting at 120, the label reads 60, 60, 59, ... and the click fires on the
                     // 122nd tick, when the value before the decrement is -1.
-                    _instance._counter1 = 2 * 60;
+                    _instance._countdown = 2 * 60;
                     _instance.xButton2.Visible = false;
                     break;
             }
@@ -135,7 +135,7 @@ namespace Elrivio
 
             // Doubles the info label's font size.
             xLabelInfo.Font = new System.Drawing.Font(xLabelInfo.Font.FontFamily, 
-                (1.0f * 2) * xLabelInfo.Font.Size);
+                2 * xLabelInfo.Font.Size);
         }
 
         void Flow_TimerTick()
@@ -151,9 +151,9 @@ namespace Elrivio
             // ends.
             if (_mode == ButtonsMode.OneTimeout60)
             {
-                xButton1.Text = string.Format("{0} ({1})", _button1, _counter1 / 2);
+                xButton1.Text = string.Format("{0} ({1})", _button1, _countdown / 2);
                 if (!xButton1.Visible) xButton1.Visible = true;
-                if (_counter1-- < 0) xButton1.PerformClick();
+                if (_countdown-- < 0) xButton1.PerformClick();
             }
         }
 

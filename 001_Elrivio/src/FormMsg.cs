@@ -24,8 +24,8 @@ namespace Elrivio
             Icon = Res.CreateIcon("elrivio.ico");
             // These statics are read by Show right after this constructor runs, so every switch
             // case gets the images of the form being built.
-            _imageOk = Res.GetImage("Buttons.ok.ico"); ;
-            _imageCancel = Res.GetImage("Buttons.cancel.ico"); ;
+            _imageOk = Res.GetImage("Buttons.ok.ico");
+            _imageCancel = Res.GetImage("Buttons.cancel.ico");
         }
 
         public static DialogResult Show(string message, MessageBoxButtons buttons)
