@@ -78,8 +78,8 @@ namespace Elrivio
         {
             xTextBoxApplicationName.Text         = _procedure.Name;
             xTextBoxApplicationDescription.Text  = _procedure.Note;
-            xTextBoxApplicationWeightMin.SetDouble((double)_procedure.MinimumWeight);
-            xTextBoxApplicationWeightMax.SetDouble((double)_procedure.MaximumWeight);
+            xTextBoxApplicationWeightMin.SetDouble(_procedure.MinimumWeight);
+            xTextBoxApplicationWeightMax.SetDouble(_procedure.MaximumWeight);
             xTextBoxApplicationImport.Text       = _procedure.ImportDef;
             xTextBoxApplicationExport.Text       = _procedure.ExportDef;
             FillStage(-1); FillResult(-1);
@@ -146,14 +146,14 @@ namespace Elrivio
         }
         private void FillResult(int select)
         {
-            xComboBoxResultNumber.SelectedIndexChanged -= comboBoxResultNumber_SelectedIndexChanged;
+            xComboBoxResultNumber.SelectedIndexChanged -= xComboBoxResultNumber_SelectedIndexChanged;
             xComboBoxResultNumber.Items.Clear();
             if (_procedure.Results != null)
                 for(int r = 0; r < _procedure.Results.Length; r++)
                     xComboBoxResultNumber.Items.Add(string.Format("{0} {1}", r + 1, _procedure.Results[r].Name));
             xComboBoxResultNumber.SelectedIndex = select;
             xComboBoxResultNumber.Enabled = true;
-            xComboBoxResultNumber.SelectedIndexChanged += comboBoxResultNumber_SelectedIndexChanged;
+            xComboBoxResultNumber.SelectedIndexChanged += xComboBoxResultNumber_SelectedIndexChanged;
             if (select == -1)
             {
                 xTextBoxResultName.Text = "";
@@ -199,7 +199,7 @@ namespace Elrivio
             if (xComboBoxStageNumber.SelectedIndex == -1) return;
             FillStage(xComboBoxStageNumber.SelectedIndex);
         }
-        private void comboBoxResultNumber_SelectedIndexChanged(object sender, EventArgs e)
+        private void xComboBoxResultNumber_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (xComboBoxResultNumber.SelectedIndex == -1) return;
             FillResult(xComboBoxResultNumber.SelectedIndex);
@@ -217,27 +217,27 @@ namespace Elrivio
             richTextBoxResultFormula.SelectAll();
             richTextBoxResultFormula.SelectionColor = richTextBoxResultFormula.ForeColor;
             richTextBoxResultFormula.SelectionFont = _formulaFont ?? (_formulaFont = new Font(this.Font.FontFamily, this.Font.Size * 2, FontStyle.Bold));
-            for (int i = 0, c = 1; i < richTextBoxResultFormula.Text.Length; i++)
+            for (int i = 0, depth = 1; i < richTextBoxResultFormula.Text.Length; i++)
             {
-                char k = richTextBoxResultFormula.Text[i];
-                if(k == '(')
+                char ch = richTextBoxResultFormula.Text[i];
+                if(ch == '(')
                 {
                     richTextBoxResultFormula.Select(i, 1);
-                    richTextBoxResultFormula.SelectionColor = c >= 0 && c < colors.Length ? colors[c] : richTextBoxResultFormula.ForeColor;
-                    c++;
+                    richTextBoxResultFormula.SelectionColor = depth >= 0 && depth < colors.Length ? colors[depth] : richTextBoxResultFormula.ForeColor;
+                    depth++;
                 }
-                if (k == ')')
+                if (ch == ')')
                 {
-                    c--;
+                    depth--;
                     richTextBoxResultFormula.Select(i, 1);
-                    richTextBoxResultFormula.SelectionColor = c >= 0 && c < colors.Length ? colors[c] : richTextBoxResultFormula.ForeColor;
+                    richTextBoxResultFormula.SelectionColor = depth >= 0 && depth < colors.Length ? colors[depth] : richTextBoxResultFormula.ForeColor;
                 }
-                if (k == '[' && (previous == 'X' || previous == 'Y' || previous == 'R'))
+                if (ch == '[' && (previous == 'X' || previous == 'Y' || previous == 'R'))
                 {
                     richTextBoxResultFormula.Select(i - 1, 1);
                     richTextBoxResultFormula.SelectionColor = Color.Orange;
                 }
-                previous = k;
+                previous = ch;
             }
             foreach(string t in Procedure.Tokens)
             {

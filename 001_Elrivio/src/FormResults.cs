@@ -91,7 +91,7 @@ namespace Elrivio
 			xListViewCrucibles.SmallImageList = new ImageList();
 			// The key matches the one FillCrucibles assigns to crucibles that have a crucible
 			// weight but no sample.
-			xListViewCrucibles.SmallImageList.Images.Add(GroupEmpty, Res.GetImage("Crucibles.empty.ico"));
+			xListViewCrucibles.SmallImageList.Images.Add(ImageEmpty, Res.GetImage("Crucibles.empty.ico"));
 			xListViewCrucibles.SmallImageList.Images.Add(ImageJunk, Res.GetImage("Crucibles.junk.ico"));
 			xListViewCrucibles.SmallImageList.Images.Add(ImageSample, Res.GetImage("Crucibles.sample.ico"));
 			Recreate();
@@ -200,7 +200,7 @@ namespace Elrivio
 		private void AddGroup(string id, string name)
 		{
 			// FillCrucibles looks groups up with Groups[key], which matches on Name.
-			ListViewGroup listViewGroup = new ListViewGroup(id, name); ;
+			ListViewGroup listViewGroup = new ListViewGroup(id, name);
 			listViewGroup.Name = id;
 			listViewGroup.HeaderAlignment = HorizontalAlignment.Center;
 			xListViewCrucibles.Groups.Add(listViewGroup);
@@ -249,7 +249,7 @@ namespace Elrivio
 					// and otherwise no image.
 					if (crucible.Junk) item.ImageKey = ImageJunk;
 					else if (!crucible.IsEmpty && crucible.Weights[0] != 0) item.ImageKey = ImageSample;
-					else if (crucible.WeightCrucible != 0) item.ImageKey = GroupEmpty;
+					else if (crucible.WeightCrucible != 0) item.ImageKey = ImageEmpty;
 					// Reference rows show only position and ID, with no weight or result cells.
 					if (!crucible.IsRef)
 					{
