@@ -106,7 +106,7 @@ namespace Elrivio
         static bool _stageSetPoint;
         static DateTime _stageSetTime;
         static System.Threading.Timer _timerHeaterGraph;
-        static void TimerHeaterGraph(object obj) { App.ArrayAdd(ref _result.Heater, Heater.Temperature); }
+        static void TimerHeaterGraph(object state) { App.ArrayAdd(ref _result.Heater, Heater.Temperature); }
 
         /// <summary>
         /// Renseigne la procédure à utiliser
@@ -186,10 +186,10 @@ namespace Elrivio
                 foreach (Crucible crucible in _result.Crucibles)
                     if (crucible.Position == position)
                     {
-                        Crucible[] cr = new Crucible[Result.Crucibles.Length - 1];
+                        Crucible[] crucibles = new Crucible[Result.Crucibles.Length - 1];
                         for (int i = 0, j = 0; i < Result.Crucibles.Length; i++)
-                            if (Result.Crucibles[i].Position != position) cr[j++] = Result.Crucibles[i];
-                        Result.Crucibles = cr;
+                            if (Result.Crucibles[i].Position != position) crucibles[j++] = Result.Crucibles[i];
+                        Result.Crucibles = crucibles;
                         OnCrucibleModified();
                         return;
                     }
@@ -218,14 +218,14 @@ namespace Elrivio
         static void CalculateResultsThread()
         {
             FormToolbar.BlockingStart();
-            Crucible rCrucible = null;
+            Crucible reference = null;
             foreach (Crucible crucible in BrowseResult.Crucibles)
                 if (crucible.IsRef)
                 {
-                    rCrucible = crucible;
+                    reference = crucible;
                     break;
                 }
-            if (rCrucible != null)
+            if (reference != null)
             {
                 foreach (Crucible crucible in BrowseResult.Crucibles)
                     if (!crucible.IsRef)
@@ -236,13 +236,13 @@ namespace Elrivio
                         for (int i = 0; i < res.Length; i++) res[i] = Double.NaN;
                         for (int j = 0; j < BrowseResult.Procedure.Results.Length; j++)
                         {
-                            double r = BrowseResult.Procedure.CalculateResult(j + 1, crucible.Weights, rCrucible.Weights, crucible.WeightCrucible, crucible.WeightLid, rCrucible.WeightCrucible, rCrucible.WeightLid, res);
+                            double r = BrowseResult.Procedure.CalculateResult(j + 1, crucible.Weights, reference.Weights, crucible.WeightCrucible, crucible.WeightLid, reference.WeightCrucible, reference.WeightLid, res);
                             res[j + 1] = BrowseResult.Procedure.ApplyCalibration(j, r);
                         }
                         // suppression du temps pour le stockage des résultats dans le creuset
-                        double[] r2 = new double[BrowseResult.Procedure.Results.Length];
-                        for (int k = 1; k < res.Length; k++) r2[k - 1] = res[k];
-                        crucible.Results = r2;
+                        double[] results = new double[BrowseResult.Procedure.Results.Length];
+                        for (int k = 1; k < res.Length; k++) results[k - 1] = res[k];
+                        crucible.Results = results;
                     }
             }
             FormToolbar.BlockingEnd();
@@ -300,8 +300,8 @@ namespace Elrivio
                 _stageSetPoint = true;
                 _stageSetTime = System.DateTime.Now;
             }
-            int t1 = (int)(System.DateTime.Now - _analyseStart).TotalSeconds;
-            int t2 = (int)(System.DateTime.Now - _stageSetTime).TotalSeconds;
+            int timeAnalyse = (int)(System.DateTime.Now - _analyseStart).TotalSeconds;
+            int timeSetStage = (int)(System.DateTime.Now - _stageSetTime).TotalSeconds;
             bool allReady = true;
             bool nextStage = false;
             Crucible crucible = Crucible.InPosition(_result.Crucibles, position);
@@ -311,7 +311,7 @@ namespace Elrivio
                 weight -= crucible.WeightCrucible;
                 if (GetStage.Lids) weight -= crucible.WeightLid;
                 App.ArrayAdd(ref crucible.PointWeight, weight);
-                App.ArrayAdd(ref crucible.PointTime, t1);
+                App.ArrayAdd(ref crucible.PointTime, timeAnalyse);
                 App.ArrayAdd(ref crucible.PointTemperature, temperature);
                 App.ArrayAdd(ref crucible.PointStability, Balance.IsStable);
                 App.ArrayAdd(ref crucible.PointPurge, !ElrivioCom.OutPurge);
@@ -321,29 +321,29 @@ namespace Elrivio
                 switch (GetStage.StageType)
                 {
                     case Procedure.StageType.Preheat:
-                        if (t2 > GetStage.Time)
+                        if (timeSetStage > GetStage.Time)
                         {
-                            foreach (Crucible crucible1 in _result.Crucibles)
-                                if (crucible1.Weights.Length <= _stage + 1)
-                                    App.ArrayAdd(ref crucible1.Weights, crucible1.PointWeight[crucible1.PointWeight.Length - 1]);
+                            foreach (Crucible item in _result.Crucibles)
+                                if (item.Weights.Length <= _stage + 1)
+                                    App.ArrayAdd(ref item.Weights, item.PointWeight[item.PointWeight.Length - 1]);
                             nextStage = true;
                         }
                         break;
                     case Procedure.StageType.Time:
-                        if (crucible != null && crucible.Weights.Length <= _stage + 1 && t2 > GetStage.Time)
+                        if (crucible != null && crucible.Weights.Length <= _stage + 1 && timeSetStage > GetStage.Time)
                         {
                             double x1 = (crucible.PointTime[crucible.PointTime.Length - 2]);
                             double y1 = crucible.PointWeight[crucible.PointWeight.Length - 2];
                             double x2 = crucible.PointTime[crucible.PointTime.Length - 1];
                             double y2 = crucible.PointWeight[crucible.PointWeight.Length - 1];
-                            double x = t1 - t2 + GetStage.Time;
+                            double x = timeAnalyse - timeSetStage + GetStage.Time;
                             double y = ((x2 - x) * (y1 - y2)) / (x2 - x1) + y2;
                             App.ArrayAdd(ref crucible.Weights, y);
                             nextStage = true;
                         }
                         break;
                     case Procedure.StageType.Deviation:
-                        if (crucible != null && crucible.Weights.Length <= _stage + 1 && crucible.PointTime.Length >= 2 && crucible.PointTime[crucible.PointTime.Length - 2] > t1 - t2 &&
+                        if (crucible != null && crucible.Weights.Length <= _stage + 1 && crucible.PointTime.Length >= 2 && crucible.PointTime[crucible.PointTime.Length - 2] > timeAnalyse - timeSetStage &&
                             crucible.PointStability[crucible.PointStability.Length - 1] &&
                             crucible.PointStability[crucible.PointStability.Length - 2] &&
                             1 - crucible.PointWeight[crucible.PointWeight.Length - 1] / crucible.PointWeight[crucible.PointWeight.Length - 2] < GetStage.Deviation)
@@ -353,18 +353,18 @@ namespace Elrivio
                             nextStage = true;
                         }
                         if (GetStage.Liquid > 0 && crucible != null && !crucible.MarkLiquidStable && crucible.PointTime.Length >= 2 &&
-                            crucible.PointTime[crucible.PointTime.Length - 2] > t1 - t2 &&
+                            crucible.PointTime[crucible.PointTime.Length - 2] > timeAnalyse - timeSetStage &&
                             1 - crucible.PointWeight[crucible.PointWeight.Length - 1] / crucible.PointWeight[crucible.PointWeight.Length - 2] < GetStage.Liquid)
                             crucible.MarkLiquidStable = true;
-                        if (GetStage.Time > 0 && t2 > GetStage.Time)
+                        if (GetStage.Time > 0 && timeSetStage > GetStage.Time)
                         {
-                            foreach (Crucible crucible1 in _result.Crucibles)
-                                if (crucible1.Weights.Length <= _stage + 1)
-                                    App.ArrayAdd(ref crucible1.Weights, Double.NaN);
+                            foreach (Crucible item in _result.Crucibles)
+                                if (item.Weights.Length <= _stage + 1)
+                                    App.ArrayAdd(ref item.Weights, Double.NaN);
                         }
                         break;
                     case Procedure.StageType.Stability:
-                        if (crucible != null && crucible.Weights.Length <= _stage + 1 && crucible.PointTime.Length >= 2 && crucible.PointTime[crucible.PointTime.Length - 2] > t1 - t2 &&
+                        if (crucible != null && crucible.Weights.Length <= _stage + 1 && crucible.PointTime.Length >= 2 && crucible.PointTime[crucible.PointTime.Length - 2] > timeAnalyse - timeSetStage &&
                             crucible.PointStability[crucible.PointStability.Length - 1] &&
                             crucible.PointStability[crucible.PointStability.Length - 2] &&
                             crucible.PointWeight[crucible.PointWeight.Length - 2] - crucible.PointWeight[crucible.PointWeight.Length - 1] < GetStage.Stability / 1000)
@@ -374,41 +374,41 @@ namespace Elrivio
                             nextStage = true;
                         }
                         if (GetStage.Liquid > 0 && crucible != null && !crucible.MarkLiquidStable && crucible.PointTime.Length >= 2 &&
-                            crucible.PointTime[crucible.PointTime.Length - 2] > t1 - t2 &&
+                            crucible.PointTime[crucible.PointTime.Length - 2] > timeAnalyse - timeSetStage &&
                             crucible.PointWeight[crucible.PointWeight.Length - 2] - crucible.PointWeight[crucible.PointWeight.Length - 1] < GetStage.Liquid / 1000)
                             crucible.MarkLiquidStable = true;
-                        if (GetStage.Time > 0 && t2 > GetStage.Time)
+                        if (GetStage.Time > 0 && timeSetStage > GetStage.Time)
                         {
-                            foreach (Crucible crucible1 in _result.Crucibles)
-                                if (crucible1.Weights.Length <= _stage + 1)
-                                    App.ArrayAdd(ref crucible1.Weights, Double.NaN);
+                            foreach (Crucible item in _result.Crucibles)
+                                if (item.Weights.Length <= _stage + 1)
+                                    App.ArrayAdd(ref item.Weights, Double.NaN);
                         }
                         break;
                 }
             }
-            foreach (Crucible crucible1 in _result.Crucibles)
-                if (!crucible1.IsRef && crucible1.Weights.Length <= _stage + 1)
+            foreach (Crucible item in _result.Crucibles)
+                if (!item.IsRef && item.Weights.Length <= _stage + 1)
                 {
                     allReady = false;
                     break;
                 }
             if (allReady)
             {
-                foreach (Crucible crucible1 in _result.Crucibles)
-                    if (crucible1.IsRef && crucible1.Weights.Length <= _stage + 1)
-                        App.ArrayAdd(ref crucible1.Weights, crucible1.PointWeight[crucible1.PointWeight.Length - 1]);
+                foreach (Crucible item in _result.Crucibles)
+                    if (item.IsRef && item.Weights.Length <= _stage + 1)
+                        App.ArrayAdd(ref item.Weights, item.PointWeight[item.PointWeight.Length - 1]);
                 if (GetStage.StageType == Procedure.StageType.Deviation ||
                     GetStage.StageType == Procedure.StageType.Stability)
                 {
-                    foreach (Crucible crucible1 in _result.Crucibles)
-                        crucible1.Weights[crucible1.Weights.Length - 1] = crucible1.PointWeight[crucible1.PointWeight.Length - 1];
+                    foreach (Crucible item in _result.Crucibles)
+                        item.Weights[item.Weights.Length - 1] = item.PointWeight[item.PointWeight.Length - 1];
                 }
-                App.ArrayAdd(ref _stages, GetStage.Time > 0 ? t1 - t2 + GetStage.Time : t1);
+                App.ArrayAdd(ref _stages, GetStage.Time > 0 ? timeAnalyse - timeSetStage + GetStage.Time : timeAnalyse);
                 _stageStart = System.DateTime.Now;
                 _stageSetPoint = false;
                 _stage++;
-                foreach (Crucible crucible1 in _result.Crucibles)
-                    crucible1.MarkStable = crucible1.MarkLiquidStable = false;
+                foreach (Crucible item in _result.Crucibles)
+                    item.MarkStable = item.MarkLiquidStable = false;
                 nextStage = true;
             }
             OnCrucibleModified();

@@ -157,7 +157,7 @@ namespace Elrivio
             get
             {
                 // Ticks are halved to whole seconds before formatting, e.g. counter 125 gives 62.
-                return ((int)(_flowStepCounterCurrent / 2)).ToTime();
+                return (_flowStepCounterCurrent / 2).ToTime();
             }
         }
 

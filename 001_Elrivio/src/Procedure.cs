@@ -88,7 +88,7 @@ namespace Elrivio
         /// <summary>
         /// Deserialize procedure.
         /// </summary>
-        /// <param name="name">Name without etension.</param>
+        /// <param name="name">Name without extension.</param>
         /// <returns>Procedure or null.</returns>
         public static Procedure Deserialize(string name)
         {
