@@ -203,7 +203,7 @@ namespace Elrivio
         /// <summary>
         /// Callback.
         /// </summary>
-        static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e) { UnhandledException(e.Exception as Exception); }
+        static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e) { UnhandledException(e.Exception); }
 
         /// <summary>
         /// Generic callback, log unhandled exception.
@@ -424,16 +424,16 @@ namespace Elrivio
         {
             try
             {
-                var a = PathBin.ToLower().Split('\\');
-                var b = file.Split('\\');
+                var binParts = PathBin.ToLower().Split('\\');
+                var fileParts = file.Split('\\');
 
-                int d = 0; 
-                while (d < a.Length && d < b.Length && a[d] == b[d].ToLower()) d++;
-                if (d == 0) throw new Exception();
+                int common = 0; 
+                while (common < binParts.Length && common < fileParts.Length && binParts[common] == fileParts[common].ToLower()) common++;
+                if (common == 0) throw new Exception();
 
                 string path = String.Empty;
-                for (int i = d; i < a.Length; i++) path += "..\\";
-                path += String.Join("\\", b, d, b.Length - d);
+                for (int i = common; i < binParts.Length; i++) path += "..\\";
+                path += String.Join("\\", fileParts, common, fileParts.Length - common);
 
                 return path;
             }
@@ -451,18 +451,18 @@ namespace Elrivio
         public static double CalculateAverage(double[] values)
         {
             if (values == null) return double.NaN;
-            double tmp = 0;
+            double sum = 0;
             int c = 0;
             foreach (var val in values)
             {
                 if (!double.IsNaN(val))
                 {
-                    tmp += val;
+                    sum += val;
                     c += 1; 
                 }
             }
             if (c == 0) return double.NaN;
-            return tmp / c;
+            return sum / c;
         }
 
         /// <summary>

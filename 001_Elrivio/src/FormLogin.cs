@@ -115,11 +115,11 @@ namespace Elrivio{
 		private void FillUsers(string name=""){
 			xListViewUsers.BeginUpdate();
 			xListViewUsers.Items.Clear();
-			foreach( User.UserData.UserDataAccount UserAccount in User.Data.UserDataAccounts ){
-				ListViewItem i=xListViewUsers.Items.Add(UserAccount.Name);
-				i.SubItems.Add( User.GetLevelName(UserAccount.Level));
-				i.SubItems.Add(UserAccount.CreatedBy);
-				if( name==UserAccount.Name ){
+			foreach( User.UserData.UserDataAccount account in User.Data.UserDataAccounts ){
+				ListViewItem i=xListViewUsers.Items.Add(account.Name);
+				i.SubItems.Add( User.GetLevelName(account.Level));
+				i.SubItems.Add(account.CreatedBy);
+				if( name==account.Name ){
 					i.Selected=true;
 					i.Focused=true;
 					i.EnsureVisible();

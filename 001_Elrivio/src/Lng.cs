@@ -158,12 +158,12 @@ namespace Elrivio
             string dir = Path.Combine(App.PathLng, locale);
             if (locale == "" || !Directory.Exists(dir)) return false;
 
-            foreach (string FileName in Directory.GetFiles(dir))
+            foreach (string file in Directory.GetFiles(dir))
             {
-                if (string.Compare(Path.GetExtension(FileName), ".lng", true) != 0) continue;
+                if (string.Compare(Path.GetExtension(file), ".lng", true) != 0) continue;
                 try
                 {
-                    foreach (string s in File.ReadAllLines(FileName))
+                    foreach (string s in File.ReadAllLines(file))
                         if (s.Length > 0 && s[0] != '#' && s.Contains("="))
                         {
                             string key = s.Substring(0, s.IndexOf('=')).Trim();
@@ -173,12 +173,12 @@ namespace Elrivio
                                 _translate.Add(key, value);
                             else
                                 Error.Log("Lng.LoadTranslate",
-                                    new Exception(string.Format("Duplicated key ({0}) found in locale ({1}), file ({2})", key, locale, FileName)));
+                                    new Exception(string.Format("Duplicated key ({0}) found in locale ({1}), file ({2})", key, locale, file)));
                         }
                 }
                 catch (Exception ex)
                 {
-                    Error.Log("Lng.LoadTranslate: " + FileName, ex);
+                    Error.Log("Lng.LoadTranslate: " + file, ex);
                 }
             }
             return true;
