@@ -389,7 +389,7 @@ namespace Elrivio
         static void Status()
         {
             int order = _motorOrder;
-            bool valid = false, calibration = false;
+            bool valid = false, calibrationRead = false;
             try
             {
                 byte[] r = Exchange(Frame(FunctionStatus), 5 + StatusLength);
@@ -413,7 +413,7 @@ namespace Elrivio
                         _motorSteps = (r[8] << 8) + r[9];
                         _motorError = (short)((r[10] << 8) + r[11]);
                         _motorCalibration = (r[12] << 8) + r[13];
-                        calibration = _calibrationRequested;
+                        calibrationRead = _calibrationRequested;
                         _calibrationRequested = false;
                     }
                 }
@@ -446,7 +446,7 @@ namespace Elrivio
                             Error.Log("ElrivioCom.Heater", ex);
                         }
                     if (StatusUpdated != null) StatusUpdated();
-                    if (calibration && CalibrationUpdated != null) CalibrationUpdated();
+                    if (calibrationRead && CalibrationUpdated != null) CalibrationUpdated();
                 });
         }
 

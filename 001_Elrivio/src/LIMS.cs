@@ -380,8 +380,7 @@ namespace Elrivio
 
             // Else split first word
             string[] list = x.Value.Split(' ');
-            int pos = 0;
-            pos = int.Parse(list[1]);
+            int pos = int.Parse(list[1]);
             if (pos - 1 < Analyse.BrowseResult.Procedure.Results.Length)
             {
               if (list[0] == "resultname")
