@@ -87,36 +87,36 @@ namespace Elrivio
                     for (int i = 0; i < cruc.PointWeight.Length; i++)
                     {
                         int time = cruc.PointTime[i];
-                        double weight1 = cruc.PointWeight[i] * 1000; // mg
-                        double weight2 = weight1;
-                        double loss = 1000f / (cruc.Weights[0] * 1000 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0)) * (weight1 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0));
+                        double weight = cruc.PointWeight[i] * 1000; // mg
+                        double y = weight;
+                        double loss = 1000f / (cruc.Weights[0] * 1000 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0)) * (weight + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0));
 
-                        if (Config.Instance.FormGraphLoss) weight2 = loss;
+                        if (Config.Instance.FormGraphLoss) y = loss;
 
-                        points.Add(new PointF(time, (float)weight2));
+                        points.Add(new PointF(time, (float)y));
 
-                        string tip = string.Format("{0}\n{1} {2:0.#}{3} ({4:0.##}{5})\n{6} {7}\n{8} {9:0.#}{10}", i, Msg.Graph.Info.Weight, weight1, Msg.Units.Mg, loss / 10f, Msg.Units.Percent, Msg.Graph.Info.Time, time.ToTime(), Msg.Graph.Info.Temperature, cruc.PointTemperature[i], Msg.Units.Degree);
+                        string tip = string.Format("{0}\n{1} {2:0.#}{3} ({4:0.##}{5})\n{6} {7}\n{8} {9:0.#}{10}", i, Msg.Graph.Info.Weight, weight, Msg.Units.Mg, loss / 10f, Msg.Units.Percent, Msg.Graph.Info.Time, time.ToTime(), Msg.Graph.Info.Temperature, cruc.PointTemperature[i], Msg.Units.Degree);
                         if (_selected.Count > 1) tip += string.Format("\n\n{0} {1}\n{2} {3}\n{4} {5}",
                             Msg.Crucible.Position, cruc.Position,
                             Msg.Crucible.Id, cruc.Id,
                             Msg.Crucible.Group, cruc.Group);
 
-                        figures.Add(new XGraph.FigurePoint(time, weight2, Color.Green, XGraph.PointShape.Circle, 3, 1, false, tip));
+                        figures.Add(new XGraph.FigurePoint(time, y, Color.Green, XGraph.PointShape.Circle, 3, 1, false, tip));
 
                         if (cruc.PointPurge != null && i < cruc.PointPurge.Length && cruc.PointPurge[i])
                         {
-                            figures.Add(new XGraph.FigurePoint(time, weight2, Color.Red, XGraph.PointShape.SolidCircle, 4, 1, false, tip));
+                            figures.Add(new XGraph.FigurePoint(time, y, Color.Red, XGraph.PointShape.SolidCircle, 4, 1, false, tip));
                         }
 
                         if (cruc.PointStability != null && i < cruc.PointStability.Length && !cruc.PointStability[i])
                         {
-                            figures.Add(new XGraph.FigurePoint(time, weight2, Color.Red, XGraph.PointShape.Circle, 5, 1, false, tip));
+                            figures.Add(new XGraph.FigurePoint(time, y, Color.Red, XGraph.PointShape.Circle, 5, 1, false, tip));
                         }
                         _report.Add(new Tuple<string, double, double, double, double>(
                             Extension.F("[{0}] {1}", cruc.Position, cruc.Id),
                             time,
-                            weight2,
-                            weight1,
+                            y,
+                            weight,
                             loss / 10));
                     }
                     figures.Add(new XGraph.FigurePlot(points.ToArray(), Color.Green, 2, true));
@@ -132,24 +132,24 @@ namespace Elrivio
                     for (int i = 0; i < cruc.PointWeight.Length; i++)
                     {
                         int time = cruc.PointTime[i];
-                        double weight1 = cruc.PointWeight[i] * 1000; // mg
-                        double weight2;
+                        double weight = cruc.PointWeight[i] * 1000; // mg
+                        double derivative;
 
                         if (Config.Instance.FormGraphLoss)
                         {
                             double w0 = cruc.Weights[0] * 1000;
                             if (cruc.IsRef)
                             {
-                                weight1 += cruc.WeightCrucible * 1000;
+                                weight += cruc.WeightCrucible * 1000;
                                 w0 += cruc.WeightCrucible * 1000;
                             }
-                            weight1 = 1000f / w0 * weight1;
+                            weight = 1000f / w0 * weight;
                         }
 
-                        if (double.IsNaN(last)) last = weight1;
-                        weight2 = (weight1 - last) / 2;
-                        last = weight1;
-                        points.Add(new PointF(time, (float)weight2));
+                        if (double.IsNaN(last)) last = weight;
+                        derivative = (weight - last) / 2;
+                        last = weight;
+                        points.Add(new PointF(time, (float)derivative));
                     }
 
                     figures.Add(new XGraph.FigurePlot(points.ToArray(), Color.Blue, 1, true));
@@ -222,16 +222,16 @@ namespace Elrivio
                         for (int i = 1; i < cruc.Weights.Length; i++)
                             if (!double.IsNaN(cruc.Weights[i]))
                             {
-                                double weight1 = cruc.Weights[i] * 1000; // mg
-                                double weight2 = weight1;
-                                double loss = 1000f / (cruc.Weights[0] * 1000 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0)) * (weight1 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0));
+                                double weight = cruc.Weights[i] * 1000; // mg
+                                double y = weight;
+                                double loss = 1000f / (cruc.Weights[0] * 1000 + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0)) * (weight + (cruc.IsRef ? cruc.WeightCrucible * 1000 : 0));
 
-                                if (Config.Instance.FormGraphLoss) weight2 = loss;
+                                if (Config.Instance.FormGraphLoss) y = loss;
 
-                                figures.Add(new XGraph.FigureLine(0, weight2, Color.Gray, 1, true));
+                                figures.Add(new XGraph.FigureLine(0, y, Color.Gray, 1, true));
 
-                                string tip = string.Format("{0}\n{1} {2:0.#}{3} ({4:0.#}{5})", Analyse.BrowseResult.Procedure.Stages[i - 1].Name, Msg.Graph.Info.Weight, weight1, Msg.Units.Mg, loss / 10, Msg.Units.Percent);
-                                figures.Add(new XGraph.FigurePoint(0, weight2, Color.Gray, XGraph.PointShape.Circle, 3, 1, false, tip));
+                                string tip = string.Format("{0}\n{1} {2:0.#}{3} ({4:0.#}{5})", Analyse.BrowseResult.Procedure.Stages[i - 1].Name, Msg.Graph.Info.Weight, weight, Msg.Units.Mg, loss / 10, Msg.Units.Percent);
+                                figures.Add(new XGraph.FigurePoint(0, y, Color.Gray, XGraph.PointShape.Circle, 3, 1, false, tip));
                             }
                     }
                 }

@@ -158,14 +158,14 @@ namespace Elrivio
                     using (StreamWriter w = new StreamWriter(dialog.FileName))
                     {
                         w.WriteLine("HeaterLog made: " + DateTime.Now.ToString("dd.MM.yyyy HH.mm.ss"));
-                        int figure = 1;
+                        int ordinal = 1;
                         if (xGraph.Figures != null)
-                            foreach (XGraph.Figure figureData in xGraph.Figures)
-                                if (figureData is XGraph.FigurePlot)
+                            foreach (XGraph.Figure figure in xGraph.Figures)
+                                if (figure is XGraph.FigurePlot)
                                 {
                                     w.WriteLine();
-                                    w.WriteLine("Graph " + figure++);
-                                    XGraph.FigurePlot figurePlot = figureData as XGraph.FigurePlot;
+                                    w.WriteLine("Graph " + ordinal++);
+                                    XGraph.FigurePlot figurePlot = figure as XGraph.FigurePlot;
                                     foreach (PointF point in figurePlot.Save)
                                         w.WriteLine("{0}; {1}; {2:0.0};".F((int)point.X, ((int)point.X).ToTime(), point.Y));
                                 }

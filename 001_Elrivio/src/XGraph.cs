@@ -235,19 +235,19 @@ namespace Elrivio
                         SizeF size = SizeF.Empty;
                         for (int i = 0; i < _tip.Length; i++)
                         {
-                            SizeF size2 = graph.MeasureString(_tip[i].Text, font);
-                            if (size.Width < size2.Width) size.Width = size2.Width;
-                            size.Height += size2.Height;
+                            SizeF textSize = graph.MeasureString(_tip[i].Text, font);
+                            if (size.Width < textSize.Width) size.Width = textSize.Width;
+                            size.Height += textSize.Height;
                         }
                         Rectangle rect = new Rectangle(0, client.Height - (int)size.Height - 1, (int)(size.Width + 2 + ky), (int)size.Height);
                         graph.FillRectangle(Brushes.White, rect);
                         graph.DrawRectangle(Pens.Black, rect);
                         for (int i = 0, y = 0; i < _tip.Length; i++)
                         {
-                            SizeF size2 = graph.MeasureString(_tip[i].Text, font);
+                            SizeF textSize = graph.MeasureString(_tip[i].Text, font);
                             graph.DrawString(_tip[i].Text, font, Brushes.Black, rect.X + (int)ky, rect.Y + y);
-                            using (Pen pen = new Pen(_tip[i].Color, 3)) graph.DrawLine(pen, rect.X + 2, rect.Y + y + (int)size2.Height / 2, rect.X + (int)ky, rect.Y + y + (int)size2.Height / 2);
-                            y += (int)size2.Height;
+                            using (Pen pen = new Pen(_tip[i].Color, 3)) graph.DrawLine(pen, rect.X + 2, rect.Y + y + (int)textSize.Height / 2, rect.X + (int)ky, rect.Y + y + (int)textSize.Height / 2);
+                            y += (int)textSize.Height;
                         }
                     }
                 }
