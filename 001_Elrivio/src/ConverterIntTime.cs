@@ -19,10 +19,10 @@ namespace Elrivio
 			if (value is string)
 			{
 				// Same reading as XTextBox.GetTime, but a wrong part is an error here
-				string[] ds = ((string)value).Split(new char[] { ':' }, 3);
+				string[] parts = ((string)value).Split(new char[] { ':' }, 3);
 				int time = 0;
-				for (int i = 0, a = 1; i < ds.Length; i++, a *= 60)
-					time += a * int.Parse(ds[ds.Length - 1 - i].Trim(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo);
+				for (int i = 0, factor = 1; i < parts.Length; i++, factor *= 60)
+					time += factor * int.Parse(parts[parts.Length - 1 - i].Trim(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo);
 				return time;
 			}
 			return base.ConvertFrom(context, culture, value);

@@ -36,26 +36,26 @@ namespace Elrivio
       get
       {
         bool admin = false;
-        bool def = false;
-        object defValue = "";
-        bool tc = false;
-        string tcValue = "";
+        bool hasDefault = false;
+        object defaultValue = "";
+        bool hasConverter = false;
+        string converterName = "";
 
-        // Atributes
+        // Attributes
         foreach (Attribute attribute in _property.Attributes)
         {
           if (attribute is AdminAttribute) admin = true;
 
           if (attribute is DefaultValueAttribute)
           {
-            def = true;
-            defValue = (attribute as DefaultValueAttribute).Value;
+            hasDefault = true;
+            defaultValue = (attribute as DefaultValueAttribute).Value;
           }
 
           if (attribute is TypeConverterAttribute)
           {
-            tc = true;
-            tcValue = (attribute as TypeConverterAttribute).ConverterTypeName;
+            hasConverter = true;
+            converterName = (attribute as TypeConverterAttribute).ConverterTypeName;
           }
         }
 
@@ -68,15 +68,15 @@ namespace Elrivio
         if (admin) value += " " + Msg.Config.Converter.Admin;
 
         // Default Attribute
-        if (def)
+        if (hasDefault)
         {
           value += " " + Msg.Config.Converter.Default + " ";
-          if (tc)
+          if (hasConverter)
           {
-            TypeConverter converter = (TypeConverter)Activator.CreateInstance(Type.GetType(tcValue));
-            value += converter.ConvertTo(defValue, typeof(string));
+            TypeConverter converter = (TypeConverter)Activator.CreateInstance(Type.GetType(converterName));
+            value += converter.ConvertTo(defaultValue, typeof(string));
           }
-          else value += defValue.ToString();
+          else value += defaultValue.ToString();
         }
 
         return value;

@@ -14,17 +14,17 @@ namespace Elrivio
 
     private PropertyDescriptorCollection _collection = new PropertyDescriptorCollection(null);
     private AdminAttribute _admin = new AdminAttribute();
-    public Wrapper(object obj)
+    public Wrapper(object item)
     {
       // Item
-      _unwrap = obj;
-      foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(obj))
+      _unwrap = item;
+      foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(item))
       {
         // Hide
         bool enable = true;
-        foreach (Attribute a in pd.Attributes)
+        foreach (Attribute attribute in pd.Attributes)
         {
-          if (a is Common.IHide) if ((a as Common.IHide).Hide)
+          if (attribute is Common.IHide) if ((attribute as Common.IHide).Hide)
           {
             enable = false;
             break;

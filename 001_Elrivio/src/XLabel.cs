@@ -51,11 +51,11 @@ namespace Elrivio
                 color = Color.Red;
             if (_focus)
             {
-                double r = 0.5;
-                var r2 = (255 - color.R) * r + color.R;
-                var g2 = (255 - color.G) * r + color.G;
-                var b2 = (255 - color.B) * r + color.B;
-                color = Color.FromArgb(color.A, (int)r2, (int)g2, (int)b2);
+                double lvl = 0.5;
+                var r = (255 - color.R) * lvl + color.R;
+                var g = (255 - color.G) * lvl + color.G;
+                var b = (255 - color.B) * lvl + color.B;
+                color = Color.FromArgb(color.A, (int)r, (int)g, (int)b);
             }
 
             base.ForeColor = color;

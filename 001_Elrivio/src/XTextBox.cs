@@ -25,9 +25,9 @@ namespace Elrivio
         {
             get 
             {
-                double a;
-                double.TryParse(Text.Replace(',', '.'), NumberStyles.Float, NumberFormatInfo.InvariantInfo, out a);
-                return a;
+                double value;
+                double.TryParse(Text.Replace(',', '.'), NumberStyles.Float, NumberFormatInfo.InvariantInfo, out value);
+                return value;
             }
         }
         [Browsable(false)]
@@ -35,8 +35,8 @@ namespace Elrivio
         {
             get
             {
-                double a;
-                return double.TryParse(Text.Replace(',', '.'), NumberStyles.Float, NumberFormatInfo.InvariantInfo, out a);
+                double value;
+                return double.TryParse(Text.Replace(',', '.'), NumberStyles.Float, NumberFormatInfo.InvariantInfo, out value);
             }
         }
         [Browsable(false)]
@@ -44,9 +44,9 @@ namespace Elrivio
         {
             get
             {
-                int a;
-                int.TryParse(Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out a);
-                return a;
+                int value;
+                int.TryParse(Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out value);
+                return value;
             }
         }
         [Browsable(false)]
@@ -54,8 +54,8 @@ namespace Elrivio
         {
             get
             {
-                int a;
-                return int.TryParse(Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out a);
+                int value;
+                return int.TryParse(Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out value);
             }
         }
         [Browsable(false)]
@@ -66,11 +66,11 @@ namespace Elrivio
                 int time = 0;
                 try
                 {
-                    var ds = Text.Split(new char[] { ':' }, 3);
-                    for (int i = 0, a = 1; i < ds.Length; i++)
+                    var parts = Text.Split(new char[] { ':' }, 3);
+                    for (int i = 0, factor = 1; i < parts.Length; i++)
                     {
-                        time += a * int.Parse(ds[ds.Length - 1 - i]);
-                        a *= 60;
+                        time += factor * int.Parse(parts[parts.Length - 1 - i]);
+                        factor *= 60;
                     }
                 }
                 catch { }
@@ -84,9 +84,9 @@ namespace Elrivio
             {
                 try
                 {
-                    var ds = Text.Split(new char[] { ':' }, 3);
-                    for (int i = 0; i < ds.Length; i++)
-                        int.Parse(ds[ds.Length - 1 - i]);
+                    var parts = Text.Split(new char[] { ':' }, 3);
+                    for (int i = 0; i < parts.Length; i++)
+                        int.Parse(parts[parts.Length - 1 - i]);
                     return true;
                 }
                 catch { }
