@@ -77,7 +77,7 @@ namespace ElrivioWS.Tests
             var main = new FormMain();
             try
             {
-                Assert.Contains("de", Lng.GetLocals);
+                Assert.Contains("de", Lng.GetLocales);
                 Choose(main, "de");
                 Assert.Equal("Neu...", Get<ToolStripMenuItem>(main, "menuNew").Text);
                 using (var form = new FormNew())

@@ -36,8 +36,8 @@ namespace ElrivioWS
                     int current = 1, lastOccupied = 1;
                     while (current <= 20)
                     {
-                        foreach (var crcb in _crucibles)
-                            if (crcb.Position == current)
+                        foreach (var crucible in _crucibles)
+                            if (crucible.Position == current)
                             {
                                 if (current - lastOccupied > longestSequence)
                                 {

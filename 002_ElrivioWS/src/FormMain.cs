@@ -29,7 +29,7 @@ namespace ElrivioWS
     {
       menuLanguage.Text = Msg.Language.Select;
       menuLanguage.DropDownItems.Clear();
-      foreach (string locale in Lng.GetLocals) {
+      foreach (string locale in Lng.GetLocales) {
         var item = new ToolStripMenuItem(locale == "" ? Msg.Language.SelectDefault : locale);
         item.Tag = locale;
         item.Checked = locale == Lng.Locale;
@@ -41,8 +41,8 @@ namespace ElrivioWS
     private void CarouselList()
     {
       listView.Items.Clear();
-      foreach (var crcb in Carousel.Crucibles) {
-        listView.Items.Add(new ListViewItem(new string[] { crcb.Position.ToString(), crcb.Id }));
+      foreach (var crucible in Carousel.Crucibles) {
+        listView.Items.Add(new ListViewItem(new string[] { crucible.Position.ToString(), crucible.Id }));
       }
     }
 

@@ -18,7 +18,7 @@ namespace ElrivioWS
 
       Lng.FormAdd(this, components);
 
-      Icon = Res.CreateIcon("elrivio.ico");
+      Icon = Res.CreateIcon(Res.Icons.Elrivio);
 
       if (Config.Instance.FormNewLocation.IsEmpty) {
         StartPosition = FormStartPosition.CenterScreen;

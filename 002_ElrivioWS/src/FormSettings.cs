@@ -21,7 +21,7 @@ namespace ElrivioWS
 
       Lng.FormAdd(this, components);
 
-      Icon = Res.CreateIcon("elrivio.ico");
+      Icon = Res.CreateIcon(Res.Icons.Elrivio);
 
       // An empty saved location means none has been recorded yet, so the dialog centers itself;
       // otherwise it reopens where it was last left.
@@ -31,8 +31,8 @@ namespace ElrivioWS
         Location = Config.Instance.FormSettingsLocation;
       }
 
-      buttonOk.Image = Res.GetImage("Buttons.ok.ico");
-      buttonCancel.Image = Res.GetImage("Buttons.cancel.ico");
+      buttonOk.Image = Res.GetImage(Res.Icons.Buttons.Ok);
+      buttonCancel.Image = Res.GetImage(Res.Icons.Buttons.Cancel);
 
       for (int i = 0; i < 20; i++) {
         comboBoxComPort.Items.Add("COM" + (i + 1));

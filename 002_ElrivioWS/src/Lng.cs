@@ -34,16 +34,16 @@ namespace ElrivioWS
             }
         }
 
-        public static string[] GetLocals
+        public static string[] GetLocales
         {
             get
             {
-                string[] suppported = Directory.GetFiles(App.PathRoot, "*.lng");
+                string[] files = Directory.GetFiles(App.PathRoot, "*.lng");
                 ArrayList l = new ArrayList();
                 l.Add(""); // empty for default when translation not applied (default.lng)
-                for (int i = 0; i < suppported.Length; i++)
+                for (int i = 0; i < files.Length; i++)
                 {
-                    string s = Path.GetFileNameWithoutExtension(suppported[i]);
+                    string s = Path.GetFileNameWithoutExtension(files[i]);
                     if (s.ToLower() != "default" && s.ToLower() != "current") l.Add(s);
                 }
                 return (string[])l.ToArray(typeof(string));
@@ -87,8 +87,8 @@ namespace ElrivioWS
 
         public static void FormAdd(Form form, IContainer container)
         {
-            foreach (Form i in _forms)
-                if ((object)i == (object)form)
+            foreach (Form item in _forms)
+                if (item == form)
                 {
                     App.Log("Lng.FormAdd", new Exception(string.Format("Duplicate form ({0}) found in array ({1}/{2})",
                                                         form, _forms.Length, _containers.Length)));
@@ -109,8 +109,8 @@ namespace ElrivioWS
             }
 
             bool found = false;
-            foreach (Form i in _forms)
-                if ((object)i == (object)form)
+            foreach (Form item in _forms)
+                if (item == form)
                 {
                     found = true;
                     break;
@@ -126,7 +126,7 @@ namespace ElrivioWS
             IContainer[] c = new IContainer[_containers.Length - 1];
 
             for (int i = 0, j = 0; i < _forms.Length; i++)
-                if ((object)_forms[i] == (object)form) continue; else { f[j] = _forms[i]; c[j] = _containers[i]; j++; }
+                if (_forms[i] == form) continue; else { f[j] = _forms[i]; c[j] = _containers[i]; j++; }
             _forms = f; _containers = c;
         }
         #endregion
@@ -143,10 +143,10 @@ namespace ElrivioWS
 
             _translate = new SortedList();
 
-            string FileName = App.PathRoot + locale + ".lng";
-            if (File.Exists(FileName))
+            string file = App.PathRoot + locale + ".lng";
+            if (File.Exists(file))
             {
-                using (TextReader r = new StreamReader(FileName))
+                using (TextReader r = new StreamReader(file))
                     while (r.Peek() > 0)
                     {
                         string s = r.ReadLine();
@@ -160,7 +160,7 @@ namespace ElrivioWS
                             else
                             {
                                 App.Log("Lng.LoadTranslate",
-                                    new Exception(string.Format("Duplicated key ({0}) found in locale ({1}), file ({2})", key, locale, FileName)));
+                                    new Exception(string.Format("Duplicated key ({0}) found in locale ({1}), file ({2})", key, locale, file)));
                             }
                         }
                     }
