@@ -30,7 +30,7 @@ namespace Elrivio
         public static bool IsIDE { get { return Debugger.IsAttached; } }
 
         /// <summary>
-        /// Running in Language localization mode?
+        /// Language localization set up? (false while LngInit builds each form once for the language files)
         /// </summary>
         public static bool IsLng { get { return _isLng; } }
 
@@ -92,8 +92,8 @@ namespace Elrivio
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
-            User.Load();                        // Settings/Users.cfg
-            Config.Load();                      // Settings/Config.cfg
+            User.Load();                        // Settings/users.xml
+            Config.Load();                      // Settings/config.xml
 
             LngInit();                          // Generate ./Lng/*.lng as required.
 
@@ -141,7 +141,7 @@ namespace Elrivio
 
             Config.Instance.Language = Lng.Locale;  // Write back current language on exit.
             Lng.Write();                            // Write back Errors.Lng and Misc.Lng if any missing or new
-            Config.Write();                         // Settings/Config.cfg
+            Config.Write();                         // Settings/config.xml
             Zelio.Instance.Disconnect(Zelio.Instance.IsConnected);
         }
 
@@ -165,7 +165,7 @@ namespace Elrivio
             FormLogin formLogin = new FormLogin();         
             FormMotor formMotor = new FormMotor();
             FormMsg formMsg = new FormMsg();
-            FormPID formpid = new FormPID();
+            FormPID formPID = new FormPID();
             FormResults formResults = new FormResults();
             FormStatus formStatus = new FormStatus();
             FormToolbar formToolbar = new FormToolbar();
@@ -187,7 +187,7 @@ namespace Elrivio
             formLogin.Dispose();            
             formMotor.Dispose();            
             formMsg.Dispose();
-            formpid.Dispose();
+            formPID.Dispose();
             formResults.Dispose();
             formStatus.Dispose();            
             formToolbar.Dispose();
